@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AntiscalePosition : MonoBehaviour
+{
+	public float positionX;
+
+	
+	void Start ()
+	{
+	}
+}

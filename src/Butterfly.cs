@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class Butterfly : MonoBehaviour
+{
+    private tk2dSprite sprite;
+    private TweenPosition trans;
+
+    private float z;
+    private Vector3 pos;
+    public float speed = 150;
+
+    void Awake()
+    {
+        pos = transform.localPosition;
+        // A negative depth between about 1 and 4, kept for every leg.
+        z = -RND.Range(10, 40) / 10f;
+
+        trans = gameObject.AddComponent<TweenPosition>();
+        trans.from = pos;
+        trans.to = new Vector3(pos.x + RND.Range(-100, 100), pos.y + RND.Range(-50, 50), z);
+        // Duration scales with distance, so speed stays constant: 150 units at speed 150 take 1
+        // second.
+        trans.duration = Vector3.Distance(trans.from, trans.to) / speed;
+        trans.method = UITweener.Method.EaseInOut;
+        trans.callWhenFinished = "OnFinish";
+        trans.eventReceiver = gameObject;
+        trans.Play(true);
+    }
+
+    void OnFinish()
+    {
+        // A short random pause before the next leg.
+        Invoke("Replay", RND.Range(1, 5) / 10f);
+    }
+
+    public void Replay()
+    {
+        trans.Reset();
+        // Each leg starts where the last ended, but targets stay within the box around the
+        // original position.
+        trans.from = transform.localPosition;
+        trans.to = new Vector3(pos.x + RND.Range(-100, 100), pos.y + RND.Range(-50, 50), z);
+        trans.duration = Vector3.Distance(trans.from, trans.to) / speed;
+        trans.Play(true);
+    }
+}

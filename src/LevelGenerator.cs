@@ -1,0 +1,69 @@
+using UnityEngine;
+using System.IO;
+using System;
+
+/// <summary>
+/// Writes SecretPlaceLevel1 to SecretPlaceLevel30 source files from maps/n.dat and texts/n.dat
+/// under path.
+/// </summary>
+public class LevelGenerator : MonoBehaviour
+{
+	string path					= "/Users/user/Documents/U/HOMain";
+
+	void Start ()
+	{
+		for (int n = 1; n <= 30; ++n)
+		{
+			FileInfo fi				= new FileInfo(path + "/levels/SecretPlaceLevel" + n + ".cs");
+			StreamWriter sw			= new StreamWriter(fi.OpenWrite());
+			sw.WriteLine("using UnityEngine;");
+			sw.WriteLine("using System.Collections;");
+			sw.WriteLine(string.Empty);
+			sw.WriteLine("public class SecretPlaceLevel" + n + " : Level");
+			sw.WriteLine("{");
+			sw.WriteLine("\tvoid Awake ()");
+			sw.WriteLine("\t{");
+			sw.WriteLine("\t\tnumber = " + n + ";");
+			sw.WriteLine(string.Empty);
+			
+			FileInfo fi_map			= new FileInfo(path + "/maps/" + n + ".dat");
+			FileInfo fi_text		= new FileInfo(path + "/texts/" + n + ".dat");
+			
+			StreamReader sr_map		= fi_map.OpenText();
+			StreamReader sr_text	= fi_text.OpenText();
+			
+			// Both data files need at least Item.COUNT lines; a short file gives null and Split
+			// throws.
+			for (int i = 0; i < Item.COUNT; ++i)
+			{
+				string smap			= sr_map.ReadLine();
+				string stext		= sr_text.ReadLine();
+				
+				// Map tokens 1 to 4 are pasted into the source as written; token 0 is ignored.
+				string[] first		= smap.Split(' ');
+				string[] second		= stext.Split(' ');
+				
+				// Drops the first word of the text line and rejoins the rest with single spaces,
+				// so "7 red apple" becomes "red apple". A one-word line is kept whole.
+				stext				= string.Empty;
+				for (int j = 1; j < second.Length - 1; ++j)
+					stext			+= second[j] + " ";							
+				stext				+= second[second.Length - 1];
+				
+				string line			= "\t\titems[" + i + "] = new Item (" + 
+										first[1] + ", " + 
+										first[2] + ", " + 
+										first[3] + "f, " +
+										first[4] + ", \"" +
+										 stext + "\");";
+				sw.WriteLine(line);
+			}
+			sr_map.Close();
+			sr_text.Close();
+			
+			sw.WriteLine("\t}");
+			sw.WriteLine("}");
+			sw.Close();
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Only one object tagged Menu should be active at a time.
+/// </summary>
+public class OpenMenu : MonoBehaviour
+{
+    public GameObject menu;
+
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+
+    /// <summary>
+    /// Deactivates every object tagged Menu first, then shows this one's menu.
+    /// </summary>
+    void OnClick()
+    {
+        GameObject[] objects = GameObject.FindGameObjectsWithTag("Menu");
+
+        foreach(GameObject obj in objects)
+        {
+            NGUITools.SetActive(obj, false);
+        }
+
+        NGUITools.SetActive(menu, true);
+    }
+}

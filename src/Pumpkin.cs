@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Pumpkin : MonoBehaviour
+{
+    private tk2dSprite sprite;
+    private int num;
+    private float duration;
+
+    void Awake()
+    {
+        sprite = GetComponent<tk2dSprite>();
+        num = RND.Range(1, 3);
+        sprite.SetSprite(string.Empty + num + "_1");
+        duration = 0.05f;
+    }
+
+    /// <summary>
+    /// Off and On schedule each other, so once either runs the sprite toggles every 0.05 seconds.
+    /// </summary>
+    void Off()
+    {
+        sprite.SetSprite(string.Empty + num + "_2");
+        Invoke("On", duration);
+    }
+
+    void On()
+    {
+        sprite.SetSprite(string.Empty + num + "_1");
+        Invoke("Off", duration);
+    }
+}
