@@ -13,6 +13,7 @@ public class RotateSometime : MonoBehaviour {
 	
 	void Start () {
 		rotation = gameObject.AddComponent<TweenRotation>();
+		rotation.eventReceiver = gameObject;
 		rotation.method = UITweener.Method.EaseInOut;
 		// The first movement starts after one pause, going out from 0 to angle.
 		Invoke("Step3", pause);
