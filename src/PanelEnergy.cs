@@ -161,6 +161,7 @@ public class PanelEnergy : MonoBehaviour
                 if (old_day != now_day)
                 {
                     energy = total_energy;
+                    PlayerPrefs.SetInt("current_energy", energy);
                 }
                 else
                 {
