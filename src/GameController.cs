@@ -60,6 +60,12 @@ public class GameController : MonoBehaviour
 
 	public DialogMoney dialogMoney;
 
+	public Dialog dialogOptions;
+
+	public Dialog dialogDebug;
+
+	public Dialog dialogAbout;
+
 	/// <summary>
 	/// The bonus puzzles by number less one: 1 Lights Out, 2 Memory, 3 Connect, 4 Unblock, 5 Cosmic.
 	/// </summary>
@@ -131,6 +137,7 @@ public class GameController : MonoBehaviour
 			dialogUnlock.Prepare(this);
 		}
 
+		MusicManager.PlayLobby();
 		LoadQuests();
 		InvokeRepeating("NextQuest", QUEST_FIRST_DELAY, QUEST_DELAY);
 	}
@@ -262,6 +269,34 @@ public class GameController : MonoBehaviour
 	{
 		SoundManager.OpenMarket();
 		dialogMoney.Show();
+	}
+
+	/// <summary>
+	/// A hidden dialog is inactive and takes no message, so the map opens these for their buttons.
+	/// </summary>
+	public void OnClickOptions()
+	{
+		SoundManager.OpenDialog();
+		dialogOptions.Show();
+	}
+
+	public void OnClickDebug()
+	{
+		SoundManager.OpenDialog();
+		dialogDebug.Show();
+	}
+
+	public void OnClickAbout()
+	{
+		SoundManager.OpenDialog();
+		dialogAbout.Show();
+	}
+
+	public void OnClickKey()
+	{
+		SoundManager.OpenDialog();
+		dialogUnlock.Prepare(this);
+		dialogUnlock.Show();
 	}
 
 	public bool IsDialogVisible()
