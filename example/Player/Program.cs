@@ -37,6 +37,12 @@ public class Program
 					continue;
 				case "click":
 					GameObject go = Host.Find(w[1]);
+					// A button away from the screen (a dialog not shown) can't be pressed.
+					Vector3 at = go == null ? Vector3.zero : go.transform.position;
+					if (at.x < 0 || at.x > Screen.width || at.y < 0 || at.y > Screen.height) {
+						Console.WriteLine("not on screen " + w[1]);
+						continue;
+					}
 					tk2dButton button = go == null ? null : go.GetComponent<tk2dButton>();
 					tk2dUIItem item = go == null ? null : go.GetComponent<tk2dUIItem>();
 					if (button != null) button.Press();

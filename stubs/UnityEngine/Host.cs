@@ -124,12 +124,16 @@ namespace UnityEngine
 			return all;
 		}
 
-		/// <summary>One line an active object: "name [text] {sprite} (x, y, z)", the world position.</summary>
+		/// <summary>One line an active object on the screen: "name [text] {sprite} (x, y, z)", the world position.</summary>
 		public static string Describe()
 		{
 			StringBuilder sb = new StringBuilder();
 			foreach (GameObject go in All())
 			{
+				Vector3 p = go.transform.position;
+				// Only what lies on the screen: a dialog waiting away from the centre is not seen.
+				if (p.x < 0f || p.x > Screen.width || p.y < 0f || p.y > Screen.height)
+					continue;
 				string text = null, sprite = null;
 				foreach (Component c in go.components)
 				{
@@ -141,7 +145,6 @@ namespace UnityEngine
 					sb.Append(" [").Append(text.Replace("\n", "\\n")).Append(']');
 				if (sprite != null)
 					sb.Append(" {").Append(sprite).Append('}');
-				Vector3 p = go.transform.position;
 				sb.Append(string.Format(CultureInfo.InvariantCulture, " ({0:0.#}, {1:0.#}, {2:0.#})", p.x, p.y, p.z));
 				sb.Append('\n');
 			}

@@ -44,6 +44,8 @@ public abstract class Play : IDisposable
 	{
 		GameObject go = Host.Find(name);
 		Assert.True(go != null, "no active object " + name);
+		Vector3 at = go.transform.position;
+		Assert.True(at.x >= 0f && at.x <= 2048f && at.y >= 0f && at.y <= 1200f, name + " is not on the screen");
 		tk2dButton button = go.GetComponent<tk2dButton>();
 		if (button != null)
 		{
