@@ -7,6 +7,7 @@ public class ButtonAnimeSprite : MonoBehaviour
 	
 	private void Awake()
 	{
+		Off();
 	}
 	
 	/// <summary>

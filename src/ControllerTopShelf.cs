@@ -19,7 +19,7 @@ public class ControllerTopShelf : MonoBehaviour {
 	public void OnSoundClick(){
 		SoundManager.soundEnabled = !SoundManager.soundEnabled;
 		// Saved as 1 or 0 so the choice survives restarts.
-		PlayerPrefs.SetInt ("sound_fx", SoundManager.soundEnabled ? 1 : 0);
+		PlayerPrefs.SetInt ("pref_sound", SoundManager.soundEnabled ? 1 : 0);
 		buttonSound.SetSprite (SoundManager.soundEnabled ? "sound-on" : "sound-off");
 	}
 

@@ -12,6 +12,7 @@ public class Pumpkin : MonoBehaviour
         num = RND.Range(1, 3);
         sprite.SetSprite(string.Empty + num + "_1");
         duration = 0.05f;
+        Invoke("Off", duration);
     }
 
     /// <summary>
