@@ -74,7 +74,9 @@ public class SceneMenu
 		ButtonAnimeSprite sparkle = store.gameObject.AddComponent<ButtonAnimeSprite>();
 		sparkle.anime1 = SceneParts.Sprite("StoreSparkle1", store.transform, -50f, 30f, -1f, "sparkle").gameObject;
 		sparkle.anime2 = SceneParts.Sprite("StoreSparkle2", store.transform, 50f, -30f, -1f, "sparkle").gameObject;
-		SceneParts.Button("ButtonCollections", ui, -440f, -520f, -20f, target, "OnClickCollections");
+		tk2dButton collectionsButton = SceneParts.Button("ButtonCollections", ui, -440f, -520f, -20f, target, "OnClickCollections");
+		store.gameObject.AddComponent<TouchableButton>().pressOffset = new Vector3(0f, -5f, 0f);
+		collectionsButton.gameObject.AddComponent<TouchableButton>().pressOffset = new Vector3(0f, -5f, 0f);
 		SceneParts.Button("ButtonKey", ui, -260f, -520f, -20f, target, "OnClickKey");
 		SceneParts.Button("ButtonDebug", ui, 0f, -540f, -20f, target, "OnClickDebug");
 		Zoom("ButtonZoomOut", ui, 440f, road, false);
