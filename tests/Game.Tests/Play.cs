@@ -24,12 +24,21 @@ public abstract class Play : IDisposable
 		Host.Log = log.Add;
 		Host.Reset(prefs);
 		Translate.Set(Translate.EN);
+		// As at a start of the game: no round handed between scenes yet.
+		ExchangeData.level = null;
+		ExchangeData.quest = null;
 	}
 
 	public void Dispose()
 	{
 		Host.Reset(null);
 		File.Delete(prefs);
+	}
+
+	/// <summary>Quits and starts the game again on the saved progress, as a new run of the Player.</summary>
+	protected void Restart()
+	{
+		Host.Reset(prefs);
 	}
 
 	/// <summary>Loads a scene as the game does, then lets it run a moment.</summary>
