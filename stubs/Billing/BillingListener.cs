@@ -6,7 +6,6 @@ public interface BillingListener
 {
 	void OnBillingSupported(bool isSupported);
 	void OnProductListReceived(bool status, List<Product> products);
-	void OnPurchasesRestored(bool status, List<Purchase> purchases);
 	void OnPurchaseDone(bool status, Purchase purchase);
 	void OnPurchaseConsumed(bool status, Purchase purchase);
 }

@@ -3,7 +3,7 @@
 // device language is English.
 namespace UnityEngine
 {
-	public enum SystemLanguage { English, Russian, Unknown }
+	public enum SystemLanguage { English }
 
 	public static class Application
 	{

@@ -46,8 +46,6 @@ namespace UnityEngine
 			if (near > far || near < 0 || near > maxDistance)
 				return false;
 			hitInfo.distance = (float)near;
-			hitInfo.point = ray.GetPoint(hitInfo.distance);
-			hitInfo.collider = this;
 			return true;
 		}
 	}

@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine's Component (the engine is not available here): a part of a GameObject,
-// with the shortcuts to its object, transform, collider, renderer and audio source.
-using System;
+// with the shortcuts to its object, transform, collider and audio source.
 
 namespace UnityEngine
 {
@@ -26,8 +25,6 @@ namespace UnityEngine
 
 		public Collider collider { get { return GetComponent<Collider>(); } }
 
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		public T GetComponent<T>() where T : Component
@@ -35,19 +32,9 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
 		public void SendMessage(string methodName)
 		{
 			gameObject.SendMessage(methodName);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			gameObject.SendMessage(methodName, value);
 		}
 
 		/// <summary>Whether the component itself is switched on (Behaviours have enabled).</summary>

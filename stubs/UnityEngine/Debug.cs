@@ -8,11 +8,6 @@ namespace UnityEngine
 			Host.Log(message == null ? "Null" : message.ToString());
 		}
 
-		public static void LogWarning(object message)
-		{
-			Host.Log("Warning: " + message);
-		}
-
 		public static void LogError(object message)
 		{
 			Host.Log("Error: " + message);

@@ -323,7 +323,7 @@ namespace UnityEngine
 
 		internal static void CancelInvokes(MonoBehaviour owner, string name)
 		{
-			invokes.RemoveAll(i => ReferenceEquals(i.owner, owner) && (name == null || i.name == name));
+			invokes.RemoveAll(i => ReferenceEquals(i.owner, owner) && i.name == name);
 		}
 
 		static void RunInvokes()

@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { RequireReceiver }
 
 	public sealed class GameObject : Object
 	{
@@ -18,10 +18,6 @@ namespace UnityEngine
 		readonly Transform transformField;
 
 		public string tag = "Untagged";
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name)
 		{
@@ -39,8 +35,6 @@ namespace UnityEngine
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-
 		public bool activeSelf { get { return activeSelfField; } }
 
 		/// <summary>Active itself and all its parents, and part of the scene (not a prefab template).</summary>
@@ -52,17 +46,6 @@ namespace UnityEngine
 					return false;
 				Transform parent = transformField.parentField;
 				return parent == null || parent.gameObject.activeInHierarchy;
-			}
-		}
-
-		internal bool IsTemplate
-		{
-			get
-			{
-				for (Transform t = transformField; t != null; t = t.parentField)
-					if (t.gameObject.templateRoot)
-						return true;
-				return false;
 			}
 		}
 
@@ -120,7 +103,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Calls methodName (private and inherited ones too) on every script of this object; an
-		/// inactive object takes no messages. No receiver logs an error unless options say not to.
+		/// inactive object takes no messages. No receiver logs an error.
 		/// </summary>
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{

@@ -12,11 +12,8 @@ namespace UnityEngine
 	{
 		public const float FrameTime = 1f / 30f;
 
-		/// <summary>Debug.Log, LogWarning and LogError (and exceptions in scripts) go here.</summary>
+		/// <summary>Debug.Log and LogError (and exceptions in scripts) go here.</summary>
 		public static Action<string> Log = Console.WriteLine;
-
-		/// <summary>True while a scene builder runs: new components wait for its end to wake.</summary>
-		public static bool Building { get { return Engine.building; } }
 
 		/// <summary>
 		/// A fresh engine: every object gone (no events), clock 0, input cleared, PlayerPrefs read from

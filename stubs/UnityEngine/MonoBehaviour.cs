@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine's MonoBehaviour (the engine is not available here): the base of the
-// game's scripts. The engine calls their Awake, OnEnable, Start, Update, OnDisable, OnDestroy and
-// OnApplicationPause by name; Invoke and StartCoroutine run on the simulated clock.
+// game's scripts. The engine calls their Awake, OnEnable, Start, Update, OnDisable and OnDestroy by
+// name; Invoke and StartCoroutine run on the simulated clock.
 using System.Collections;
 using System.Reflection;
 
@@ -24,11 +24,6 @@ namespace UnityEngine
 			}
 			Engine.invokes.Add(new Engine.Invocation { owner = this, name = methodName, method = m,
 				due = Engine.time + System.Math.Max(0f, time), rate = repeatRate });
-		}
-
-		public void CancelInvoke()
-		{
-			Engine.CancelInvokes(this, null);
 		}
 
 		public void CancelInvoke(string methodName)

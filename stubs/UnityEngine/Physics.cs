@@ -12,18 +12,11 @@ namespace UnityEngine
 			this.origin = origin;
 			this.direction = direction.normalized;
 		}
-
-		public Vector3 GetPoint(float distance)
-		{
-			return origin + direction * distance;
-		}
 	}
 
 	public struct RaycastHit
 	{
 		public float distance;
-		public Vector3 point;
-		public Collider collider;
 	}
 
 	public static class Physics

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's Random (the engine is not available here): Range over ints leaves out
-// its top, Range over floats and value include it.
+// its top, value includes it.
 namespace UnityEngine
 {
 	public static class Random
@@ -9,11 +9,6 @@ namespace UnityEngine
 		public static int Range(int min, int max)
 		{
 			return max > min ? random.Next(min, max) : min;
-		}
-
-		public static float Range(float min, float max)
-		{
-			return min + (max - min) * value;
 		}
 
 		/// <summary>0 to 1, both included.</summary>

@@ -28,11 +28,6 @@ namespace UnityEngine
 				}
 				return m_Material;
 			}
-			set
-			{
-				m_Material = value;
-				ownMaterial = true;
-			}
 		}
 	}
 

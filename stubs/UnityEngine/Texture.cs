@@ -2,9 +2,9 @@
 // size (read from a PNG or JPEG header) and its sampling settings; no pixels are kept.
 namespace UnityEngine
 {
-	public enum FilterMode { Point, Bilinear, Trilinear }
+	public enum FilterMode { Bilinear }
 
-	public enum TextureWrapMode { Repeat, Clamp }
+	public enum TextureWrapMode { Clamp }
 
 	public class Texture : Object
 	{

@@ -58,8 +58,6 @@ namespace UnityEngine
 
 		public byte[] bytes { get { return isDone && data != null ? data : new byte[0]; } }
 
-		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
-
 		/// <summary>The image loaded (PNG or JPEG), or null when the data is no image.</summary>
 		public Texture2D texture
 		{

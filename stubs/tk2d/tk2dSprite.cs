@@ -11,8 +11,6 @@ public class tk2dSprite : MonoBehaviour
 	[SerializeField] private Vector3 _scale = new Vector3(1f, 1f, 1f);
 	[SerializeField] private Color _color = new Color(1f, 1f, 1f, 1f);
 
-	public tk2dSpriteCollectionData Collection { get { return collection; } }
-	public int spriteId { get { return _spriteId; } set { SetSprite(collection, value); } }
 	public Vector3 scale { get { return _scale; } set { _scale = value; } }
 	public Color color { get { return _color; } set { _color = value; } }
 
