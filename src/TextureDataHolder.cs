@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Static cache of the levels' sprite collections, keyed by resource path: the layers of a level's
 /// picture, its originals (the slot pictures) and its background. Each is looked up once in
-/// Resources and kept until Clear; one that is not there stays null, and setting a sprite from a
+/// Resources and kept; one that is not there stays null, and setting a sprite from a
 /// null collection leaves it blank.
 /// </summary>
 public class TextureDataHolder {
@@ -40,9 +40,5 @@ public class TextureDataHolder {
 		}
 		collections.Add(path, data);
 		return data;
-	}
-
-	public static void Clear() {
-		collections.Clear();
 	}
 }
