@@ -248,11 +248,12 @@ public class SceneMenu
 	}
 
 	/// <summary>
-	/// What lives on the map. Only the fish can be touched; their sea lies where no tile is.
+	/// What lives on the map. Only the fish can be touched; their sea lies where no tile is, above
+	/// the buttons along the bottom.
 	/// </summary>
 	private static void Decorations(Transform map, Transform ui)
 	{
-		Transform sea = SceneParts.Make("Sea", map, 1500f, -470f, -1f).transform;
+		Transform sea = SceneParts.Make("Sea", map, 1690f, -360f, -1f).transform;
 		sea.localScale = new Vector3(0.1f, 0.1f, 1f);
 		for (int i = 1; i <= 3; i++)
 		{
