@@ -77,7 +77,7 @@ public class Program
 				continue;
 			}
 			// A moment for the result to show.
-			Host.Step(0.5f);
+			Host.Step(0.3f);
 		}
 	}
 }

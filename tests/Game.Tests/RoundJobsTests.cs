@@ -290,6 +290,24 @@ public class RoundJobsTests : Play
 		Assert.Equal("SceneMiniGames", Application.loadedLevelName);
 	}
 
+	[Fact]
+	public void EveryLevelAndMapSetsUpARoundOfFiftyNamedItems()
+	{
+		for (int level = 1; level <= Constants.LEVELS; level++)
+		{
+			for (int variant = 1; variant <= 3; variant++)
+			{
+				ExchangeData.level = new LevelData { levelNo = level, side = 1, mode = 3, index = variant };
+				ControllerGame game = Round();
+				List<HiddenObject> items = Host.All().ConvertAll(go => go.GetComponent<HiddenObject>()).FindAll(ho => ho != null && ho.data != null && ho.data.ho == ho);
+				Assert.Equal(50, items.Count);
+				// No two hit areas overlap, so a tap finds one item only.
+				Assert.DoesNotContain(items, a => items.Exists(b => a != b && Math.Abs(a.data.rect.x - b.data.rect.x) < a.data.rect.width && Math.Abs(a.data.rect.y - b.data.rect.y) < a.data.rect.height));
+				Assert.All(Slots(game), slot => Assert.False(string.IsNullOrWhiteSpace(slot.textName.text)));
+			}
+		}
+	}
+
 	/// <summary>Starts the round that ExchangeData holds, as the loading screen does.</summary>
 	private static ControllerGame Round()
 	{
