@@ -66,7 +66,7 @@ public class Program
 					break;
 				case "wait": Host.Step(F(w[1])); continue;
 				case "scene": Application.LoadLevel(w[1]); Host.Frame(); break;
-				case "quit": return;
+				case "quit": Host.Quit(); return;
 				default: Console.WriteLine("commands: show, click NAME, hold NAME SECONDS, tap X Y, drag X1 Y1 X2 Y2, key escape, wait SECONDS, scene NAME, quit"); continue;
 				}
 			} catch (IndexOutOfRangeException) {
@@ -79,5 +79,7 @@ public class Program
 			// A moment for the result to show.
 			Host.Step(0.3f);
 		}
+		// The end of the input closes the game as quit does.
+		Host.Quit();
 	}
 }

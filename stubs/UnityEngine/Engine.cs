@@ -319,6 +319,29 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// The app closing: every live object, those kept by DontDestroyOnLoad too, destroyed with
+		/// its OnDisable and OnDestroy, then PlayerPrefs saved.
+		/// </summary>
+		internal static void Quit()
+		{
+			loading = true;
+			try
+			{
+				foreach (GameObject go in objects.ToArray())
+				{
+					if (!go.destroyed && go.transform.parentField == null && !go.templateRoot)
+						DestroyNow(go);
+				}
+			}
+			finally
+			{
+				loading = false;
+			}
+			pendingLevel = null;
+			PlayerPrefs.Save();
+		}
+
 		// ---- Invoke and coroutines ----
 
 		internal static void CancelInvokes(MonoBehaviour owner, string name)

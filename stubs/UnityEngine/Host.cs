@@ -28,6 +28,15 @@ namespace UnityEngine
 			PlayerPrefs.Open(prefsPath);
 		}
 
+		/// <summary>
+		/// Closes the game as the engine does when the app ends: every object destroyed with its
+		/// events (OnDisable, OnDestroy), so what the game saves then is kept; PlayerPrefs saved.
+		/// </summary>
+		public static void Quit()
+		{
+			Engine.Quit();
+		}
+
 		public static void RegisterScene(string name, Action build)
 		{
 			Engine.scenes[name] = build;

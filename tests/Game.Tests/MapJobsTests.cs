@@ -84,6 +84,11 @@ public class MapJobsTests : Play
 		Load("SceneMenu");
 		// Three quests; at most one of them is a bonus puzzle.
 		Host.Step(11f);
+		// The cards are saved when the game closes, and are back with their prizes when it starts.
+		List<string> shown = Cards().ConvertAll(card => card.quest.text_en + card.textPrize.text);
+		Restart();
+		Load("SceneMenu");
+		Assert.Equal(shown, Cards().ConvertAll(card => card.quest.text_en + card.textPrize.text));
 		List<QuestSprite> cards = Cards().FindAll(card => !card.quest.isMinigame);
 		QuestSprite refused = cards[0];
 		QuestSprite played = cards[1];

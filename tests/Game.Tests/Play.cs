@@ -38,6 +38,7 @@ public abstract class Play : IDisposable
 	/// <summary>Quits and starts the game again on the saved progress, as a new run of the Player.</summary>
 	protected void Restart()
 	{
+		Host.Quit();
 		Host.Reset(prefs);
 	}
 
