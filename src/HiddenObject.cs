@@ -48,15 +48,7 @@ public class HiddenObject : MonoBehaviour
 		}
 		killed = true;
 		MagnetoSprite.Reset(transform);
-		if (killPrefab != null)
-		{
-			GameObject effect = (GameObject)Instantiate(killPrefab);
-			effect.transform.parent = transform.parent;
-			Vector3 position = transform.localPosition;
-			position.z -= 20f;
-			effect.transform.localPosition = position;
-			Destroy(effect, 2f);
-		}
+		Effect(killPrefab);
 		TweenScale ts = Utils.GetScale(gameObject);
 		ts.style = UITweener.Style.Once;
 		ts.method = UITweener.Method.EaseOut;
@@ -129,16 +121,25 @@ public class HiddenObject : MonoBehaviour
 		{
 			return;
 		}
-		if (explosionPrefab != null)
-		{
-			GameObject explosion = (GameObject)Instantiate(explosionPrefab);
-			explosion.transform.parent = transform.parent;
-			Vector3 position = transform.localPosition;
-			position.z -= 20f;
-			explosion.transform.localPosition = position;
-			Destroy(explosion, 2f);
-		}
+		Effect(explosionPrefab);
 		Kill();
+	}
+
+	/// <summary>
+	/// A copy of prefab (when set) in front of the item, gone after two seconds.
+	/// </summary>
+	private void Effect(GameObject prefab)
+	{
+		if (prefab == null)
+		{
+			return;
+		}
+		GameObject effect = (GameObject)Instantiate(prefab);
+		effect.transform.parent = transform.parent;
+		Vector3 position = transform.localPosition;
+		position.z -= 20f;
+		effect.transform.localPosition = position;
+		Destroy(effect, 2f);
 	}
 
 	/// <summary>
