@@ -20,7 +20,7 @@ public class AlignLeft : MonoBehaviour
 	{
 		tk2dSprite spr = GetComponent<tk2dSprite>();
 		Bounds b = spr.GetUntrimmedBounds();
-		float factor = Screen.height * 600 / (Screen.width * 1024);
+		float factor = Screen.height * 600.0f / (Screen.width * 1024);
 		
 		if (checkLocalScale)
 			factor *= initScale.x;

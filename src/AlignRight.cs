@@ -21,7 +21,7 @@ public class AlignRight : MonoBehaviour
 		
 		Bounds b = spr.GetUntrimmedBounds();
 		
-		float factor 	= Screen.height * 600 / (Screen.width * 1024);
+		float factor 	= Screen.height * 600.0f / (Screen.width * 1024);
 		
 		if (checkLocalScale)
 			factor *= initScale.x;

@@ -44,9 +44,9 @@ public class Dialog : MonoBehaviour
 
         gameObject.SetActive(true);
         scaler.Set(transform.localScale);
-        // Sets the starting scale at a quarter of the root scale before the tween; this line uses
-        // window before the null check below.
-        window.transform.localScale = new Vector3(scaler.x * 0.25f, scaler.y * 0.25f, 1f);
+        // Sets the starting scale at a quarter of the root scale before the tween.
+        if (window != null)
+            window.transform.localScale = new Vector3(scaler.x * 0.25f, scaler.y * 0.25f, 1f);
         float z = transform.localPosition.z;
         // Recentres the dialog while keeping its depth.
         transform.localPosition = new Vector3(0f, 0f, z);

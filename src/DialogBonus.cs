@@ -38,6 +38,9 @@ public class DialogBonus : Dialog {
 		}
 		textMessage.Commit ();
 
+		for (int i=0; i<icons.Length; i++){
+			icons[i].SetActive(false);
+		}
 		icons [6].SetActive (true);
 		PanelMoney.Change (count);
 	}

@@ -143,8 +143,8 @@ public class DialogMarketDetail : Dialog
 			this.buttonBuyCenter.SetActive(true);
 		}
 		this.useEnabled = (count > 0);
-		// The test is strict, so a balance exactly equal to the price cannot buy.
-		this.buyEnabled = (this.price < PanelMoney.money);
+		// A balance equal to the price is enough.
+		this.buyEnabled = (this.price <= PanelMoney.money);
 		this.useText.color = ((!this.useEnabled) ? this.colorDisabled : this.colorEnabled);
 		this.buyText.color = ((!this.buyEnabled) ? this.colorDisabled : this.colorEnabled);
 		this.buyCenterText.color = ((!this.buyEnabled) ? this.colorDisabled : this.colorEnabled);
@@ -172,7 +172,7 @@ public class DialogMarketDetail : Dialog
 	
 	public void CheckColors()
 	{
-		this.buyEnabled = (this.price < PanelMoney.money);
+		this.buyEnabled = (this.price <= PanelMoney.money);
 		this.buyText.color = ((!this.buyEnabled) ? this.colorDisabled : this.colorEnabled);
 		this.buyCenterText.color = ((!this.buyEnabled) ? this.colorDisabled : this.colorEnabled);
 	}
@@ -232,7 +232,7 @@ public class DialogMarketDetail : Dialog
 			PlayerPrefs.SetInt("store_count_" + this.itemNo, this.count);
 			this.useEnabled = true;
 			this.useText.color = this.colorEnabled;
-			this.buyEnabled = (this.price < PanelMoney.money);
+			this.buyEnabled = (this.price <= PanelMoney.money);
 			this.buyText.color = ((!this.buyEnabled) ? this.colorDisabled : this.colorEnabled);
 			this.buyCenterText.color = ((!this.buyEnabled) ? this.colorDisabled : this.colorEnabled);
 		}

@@ -141,13 +141,15 @@ public class DialogMoney : Dialog
 				num = 0;
 			}
 			// Defaulting to today means the first visit earns nothing. Each later visit on a
-			// different day adds 1000 once, because today is saved straight away.
+			// different day adds 1000 once, because today is saved straight away; the 1000 is
+			// saved with it, so it waits in the bank until collected.
 			int @int = PlayerPrefs.GetInt("money_day", DateTime.Now.DayOfYear);
 			PlayerPrefs.SetInt("money_day", DateTime.Now.DayOfYear);
 			int dayOfYear = DateTime.Now.DayOfYear;
 			if (dayOfYear != @int)
 			{
 				num += 1000;
+				PlayerPrefs.SetInt("TOTAL_BONUS", num);
 			}
 			this.bonusCount = num;
 			this.buttonCollect.SetActive(num > 0);

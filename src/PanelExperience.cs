@@ -47,10 +47,10 @@ public class PanelExperience : MonoBehaviour {
         }
 
         if (exp >= next_exp && levelUpDialog != null) {                                         // Если достигли нового уровня, показываем диалог.
-            // Subtracts one level's worth; if the remainder still reaches the next threshold, it
-            // is dropped to zero, so only one level is gained per start.
+            // Subtracts one level's worth; if the remainder still reaches the new level's
+            // threshold, it is dropped to zero, so only one level is gained per start.
             Change(-next_exp);
-            if (exp >= next_exp) {
+            if (exp >= GeneratorExp.GetNextExpCount(player_level + 1)) {
                 exp = 0;
                 PlayerPrefs.SetInt("current_exp", exp);
             }

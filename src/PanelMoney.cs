@@ -72,9 +72,10 @@ public class PanelMoney : MonoBehaviour
 
     public static void Change(int value) {
         // Reloads the stored value first, so an animated count still in progress is discarded in
-        // favour of the saved total.
+        // favour of the saved total, and its target with it.
         money        = PlayerPrefs.GetInt("current_money", 100);
         money       += value;
+        moneyTo      = money;
         PlayerPrefs.SetInt("current_money", money);
         
         if (instance != null) {
@@ -95,6 +96,8 @@ public class PanelMoney : MonoBehaviour
         if (instance != null) {
             instance.InvokeRepeating("UpdateCounter", 0.1f, 0.1f);
             instance.AnimeUpdate();
+        } else {
+            money = moneyTo;
         }
     }
 

@@ -30,9 +30,9 @@ public class TopShelf : MonoBehaviour {
                 // If GUI is hit consume touch event
                 Ray ray = Camera.main.ScreenPointToRay(t.position);
                 RaycastHit hit;
-                if (this.gameObject.collider.Raycast(ray, out hit, 100)) {
-                    // Claims the finger only if no other collider lies in front of the shelf along
-                    // the ray.
+                if (t.phase == TouchPhase.Began && this.gameObject.collider.Raycast(ray, out hit, 100)) {
+                    // Claims a finger that begins on the shelf, and only if no other collider lies
+                    // in front of the shelf along the ray.
                     if (!Physics.Raycast(ray, hit.distance - 0.01f))
                     {
                         finger_id = t.fingerId;
@@ -112,12 +112,11 @@ public class TopShelf : MonoBehaviour {
                 Open();
             }
         } else if (IsOpened()) {
-            // Compares a world-space point with a local shelf position, so the 5-unit test depends
-            // on both spaces.
-            if (Vector3.Distance(startPosition, currentPosition) > 5)
+            // A drag that took the shelf more than 5 units from where it rests switches it.
+            if (Mathf.Abs(currentPosition.y - OPENED_Y) > 5)
                 Close();
             else Open();
-        } else if (Vector3.Distance(startPosition, currentPosition) > 5) {
+        } else if (Mathf.Abs(currentPosition.y - CLOSED_Y) > 5) {
             Open();
         } else {
             Close();

@@ -202,7 +202,7 @@ public class MapJobsTests : Play
 	[Fact]
 	public void Job08_StoreSellsForCoinsAndUsesItems()
 	{
-		PlayerPrefs.SetInt("current_money", 5100);
+		PlayerPrefs.SetInt("current_money", 5000);
 		PlayerPrefs.SetInt("current_energy", 5);
 		Load("SceneMenu");
 		Click("ButtonStore");
@@ -214,15 +214,15 @@ public class MapJobsTests : Play
 		Assert.NotEqual(Color.white, Find<tk2dSprite>("ButtonMarketItem2").color);
 		Assert.Equal(Color.white, Find<tk2dSprite>("ButtonMarketItem1").color);
 
-		// 5,100 coins buy one potion of 5,000; the 100 left buy nothing.
+		// 5,000 coins buy one potion of 5,000; with none left, a second is refused.
 		Click("ButtonMarketItem2");
 		Click("ButtonDetailBuy");
-		Assert.Equal(100, PlayerPrefs.GetInt("current_money", 0));
+		Assert.Equal(0, PlayerPrefs.GetInt("current_money", -1));
 		Assert.Equal(1, PlayerPrefs.GetInt("store_count_2", 0));
 		Assert.Null(Host.Find("DetailNotEnough"));
 		Click("ButtonDetailBuy");
 		Assert.Equal(Texts.Get(Texts.ERROR_BUY), Text("TextDetailError"));
-		Assert.Equal(100, PlayerPrefs.GetInt("current_money", 0));
+		Assert.Equal(0, PlayerPrefs.GetInt("current_money", -1));
 
 		// Using it gives 50 energy and closes the store.
 		Click("ButtonDetailUse");
@@ -234,13 +234,18 @@ public class MapJobsTests : Play
 	[Fact]
 	public void Job09_BankCollectsBankedCoinsAndOffersBilling()
 	{
-		PlayerPrefs.SetInt("TOTAL_BONUS", 300);
+		PlayerPrefs.SetInt("TOTAL_BONUS", 300000);
 		PlayerPrefs.SetInt("money_day", DateTime.Now.DayOfYear - 1);
 		Load("SceneMenu");
 		Click("ButtonBank");
-		Assert.Equal("1,300", Text("TextMoneyCollected"));
+		Assert.Equal("301,000", Text("TextMoneyCollected"));
+		// Closed without collecting, the day's 1,000 stays in the bank.
+		Click("ButtonMoneyClose");
+		Click("ButtonBank");
+		Assert.Equal("301,000", Text("TextMoneyCollected"));
+		// The panel counts up to the collected sum over a few seconds.
 		Click("ButtonMoneyCollect");
-		Assert.Equal(1400, PlayerPrefs.GetInt("current_money", 0));
+		Assert.Equal(301100, PlayerPrefs.GetInt("current_money", 0));
 		Assert.Equal(0, PlayerPrefs.GetInt("TOTAL_BONUS", -1));
 		Assert.False(Shown("DialogMoney"));
 
@@ -255,17 +260,20 @@ public class MapJobsTests : Play
 			Assert.Equal("free", Text("TextMoneyFree"));
 			// The purchase is refused: nothing comes.
 			Click("ButtonMoneyBuy1");
-			Assert.Equal(1400, PlayerPrefs.GetInt("current_money", 0));
+			Assert.Equal(301100, PlayerPrefs.GetInt("current_money", 0));
 			Click("ButtonBank");
+			// The free 1,000, taken while the panel still counts, is in what it settles on.
 			Click("ButtonMoneyFree");
-			Assert.Equal(2400, PlayerPrefs.GetInt("current_money", 0));
+			Assert.Equal(302100, PlayerPrefs.GetInt("current_money", 0));
 			Assert.Equal("+1,000", Text("TextBonusCount"));
+			Host.Step(3f);
+			Assert.Equal("302,100", Text("MoneyText"));
 			Click("ButtonBonusOk");
 			Click("ButtonBank");
 			Assert.Equal("used", Text("TextMoneyFree"));
 			Click("ButtonMoneyRate");
 			Host.Step(1f);
-			Assert.Equal(7400, PlayerPrefs.GetInt("current_money", 0));
+			Assert.Equal(307100, PlayerPrefs.GetInt("current_money", 0));
 		}
 		finally
 		{
