@@ -926,6 +926,8 @@ public class ControllerGame : MonoBehaviour
 						base.Invoke("Complete", 1f);
 						return;
 					}
+					// A hit that leaves its slot empty is not a miss either.
+					return;
 				}
 			}
 		}
@@ -1065,6 +1067,7 @@ public class ControllerGame : MonoBehaviour
 				tweenPosition.method = UITweener.Method.EaseIn;
 				tweenPosition.duration = (float)RND.Range(60, 90) / 100f;
 				tweenPosition.Play(true);
+				UnityEngine.Object.Destroy(hiddenObject.gameObject, 2f);
 				this.firedCount++;
 				this.progressor.gameObject.SetActive(true);
 				this.progressor.SetProgress(this.firedCount, this.ITEMS_TO_FIND);

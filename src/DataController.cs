@@ -73,10 +73,11 @@ public class DataController : MonoBehaviour
 		if (assetCompare != null)
 		{
 			Indexer i 					= null;			
-			comp.TryGetValue(name, out i);
+			if (!comp.TryGetValue(name, out i))
+				return;
 
 			int index 					= i.indexes[this.index - 1];
-			// A stored value outside 0 to 3 leaves the sprite unchanged.
+			// A name not listed, or a stored value outside 0 to 3, leaves the sprite unchanged.
 			if (index == 0)
 				sprite.SetSprite(dataOriginal	, name);
 			else if (index == 1)

@@ -994,8 +994,8 @@ public class LevelFactory
             lamps[3, 2].on();
             lamps[3, 3].on();
 
-            lamps[0, 1].on();
-            lamps[0, 4].on();
+            lamps[4, 1].on();
+            lamps[4, 4].on();
         }
 
         // 12 lamps.
@@ -1062,7 +1062,7 @@ public class LevelFactory
         if (level == 46)
         {
             lamps[0, 1].on();
-            lamps[0, 1].on();
+            lamps[0, 3].on();
 
             lamps[1, 3].on();
 

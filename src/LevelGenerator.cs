@@ -15,7 +15,7 @@ public class LevelGenerator : MonoBehaviour
 		for (int n = 1; n <= 30; ++n)
 		{
 			FileInfo fi				= new FileInfo(path + "/levels/SecretPlaceLevel" + n + ".cs");
-			StreamWriter sw			= new StreamWriter(fi.OpenWrite());
+			using StreamWriter sw	= new StreamWriter(fi.Create());
 			sw.WriteLine("using UnityEngine;");
 			sw.WriteLine("using System.Collections;");
 			sw.WriteLine(string.Empty);
@@ -29,8 +29,8 @@ public class LevelGenerator : MonoBehaviour
 			FileInfo fi_map			= new FileInfo(path + "/maps/" + n + ".dat");
 			FileInfo fi_text		= new FileInfo(path + "/texts/" + n + ".dat");
 			
-			StreamReader sr_map		= fi_map.OpenText();
-			StreamReader sr_text	= fi_text.OpenText();
+			using StreamReader sr_map	= fi_map.OpenText();
+			using StreamReader sr_text	= fi_text.OpenText();
 			
 			// Both data files need at least Item.COUNT lines; a short file gives null and Split
 			// throws.
@@ -44,7 +44,8 @@ public class LevelGenerator : MonoBehaviour
 				string[] second		= stext.Split(' ');
 				
 				// Drops the first word of the text line and rejoins the rest with single spaces,
-				// so "7 red apple" becomes "red apple". A one-word line is kept whole.
+				// so "7 red apple" becomes "red apple". A one-word line is kept whole. Quotes and
+				// backslashes are escaped for the string literal.
 				stext				= string.Empty;
 				for (int j = 1; j < second.Length - 1; ++j)
 					stext			+= second[j] + " ";							
@@ -55,7 +56,7 @@ public class LevelGenerator : MonoBehaviour
 										first[2] + ", " + 
 										first[3] + "f, " +
 										first[4] + ", \"" +
-										 stext + "\");";
+										 stext.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\");";
 				sw.WriteLine(line);
 			}
 			sr_map.Close();

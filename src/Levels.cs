@@ -465,8 +465,9 @@ using UnityEngine;
                 else
                     this.Clear();
 
-                // If the ball is still in the tail after Cut, this adds it a second time.
-                this.tail.Add(ball);
+                // A ball that Cut kept in the tail is not added a second time.
+                if (!this.tail.Contains(ball))
+                    this.tail.Add(ball);
             }
 
             public void Go(ConnectBallSprite ball)
@@ -479,10 +480,12 @@ using UnityEngine;
 
             /// <summary>
             /// Removes and destroys balls from the end back to this ball, keeping the ball itself;
-            /// if the ball is not in the tail, the whole tail is destroyed.
+            /// if the ball is not in the tail, the whole tail is destroyed. A cut path lacks its
+            /// second end, so it is no longer complete.
             /// </summary>
             public void Cut(ConnectBallSprite ball)
             {
+                completed = false;
                 for (int i = this.tail.Count - 1; i >= 0; i--)
                 {
                     if (this.tail[i] != ball)

@@ -122,8 +122,8 @@ public class LightsSprite : MonoBehaviour
     }
 
     /// <summary>
-    /// Restarts at local (0,0,-30) under the given parent and aims at the hidden object's local
-    /// position in that same space.
+    /// Restarts at local (0,0,-30), the centre it circled, then moves under the given parent keeping
+    /// that spot, and aims at the hidden object's local position in that same space.
     /// </summary>
     public void Kamikadze(Transform parent, HiddenObject ho, GameObject bomb)
     {
