@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Singleton that opens the Flurry session once and logs install and launch events.
@@ -71,7 +72,7 @@ public class Analitics : MonoBehaviour
 		Log.e("EVENT: " + name + " | " + parameter + " : " + value);
 		
 		if (FlurryAgent.Instance != null)
-			FlurryAgent.Instance.LogEvent(name);
+			FlurryAgent.Instance.LogEvent(name, new Dictionary<string, string> { { parameter, value } });
 	}
 
 	public static void LogEvent(string name, string parameter1, string value1, string parameter2, string value2)
@@ -79,6 +80,6 @@ public class Analitics : MonoBehaviour
 		Log.e("EVENT: " + name + " | " + parameter1 + " : " + value1 + " | " + parameter2 + " : " + value2);
 		
 		if (FlurryAgent.Instance != null)
-			FlurryAgent.Instance.LogEvent(name);
+			FlurryAgent.Instance.LogEvent(name, new Dictionary<string, string> { { parameter1, value1 }, { parameter2, value2 } });
 	}
 }

@@ -22,7 +22,7 @@ public class ControllerHintButton : MonoBehaviour {
 
 	// visibility
 	private bool dialogVisible;
-	private float usedTime;
+	private double usedTime;
 
 
 	void Awake(){
@@ -52,7 +52,7 @@ public class ControllerHintButton : MonoBehaviour {
 		this.dialogVisible = true;
 		// 62 s is the full cooldown: 8 pips × 0.25 s to gray, then 8 × 7.5 s to relight. Used 20 s
 		// ago gives 42. The floor of 1 keeps 0 or negative values off the label.
-		int seconds = (int)Mathf.Max (62f - (Settings.CurrentSystemTime () - usedTime), 1f);
+		int seconds = (int)Mathf.Max (62f - (float)(Settings.CurrentSystemTime () - usedTime), 1f);
 		hintText.text = "Hint will be available in " + seconds + " seconds";
 		hintShadow.text = "Hint will be available in " + seconds + " seconds";
 		hintText.Commit ();

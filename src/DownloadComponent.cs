@@ -17,6 +17,7 @@ public class DownloadComponent : MonoBehaviour
 			Destroy(gameObject);
 			return;
 		}			
+		instance = this;
 	}
 	
 	public static void Release()

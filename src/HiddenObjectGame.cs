@@ -83,9 +83,9 @@ public class HiddenObjectGame
 	public static void Clear()
 	{
 		games.Clear();
-		games = null;
+		games = new List<HiddenObjectGame> ();
 		newGames.Clear();
-		newGames = null;
+		newGames = new List<HiddenObjectGame> ();
 	}
 	
 	/// <summary>

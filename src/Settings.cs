@@ -82,16 +82,16 @@ public class Settings : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Float loses precision at this size, so sub-second differences are unreliable.
+	/// A double, as a float would step by tens of seconds at this size.
 	/// </summary>
-	public static float CurrentSystemTime() {
+	public static double CurrentSystemTime() {
 		var span = (DateTime.UtcNow - Jan1st1970);
-		return (float)span.TotalSeconds;
+		return span.TotalSeconds;
 	}
 	
-	public static float CurrentSystemTimeMilliseconds() {
+	public static double CurrentSystemTimeMilliseconds() {
 		var span = (DateTime.UtcNow - Jan1st1970);
-		return (float)span.TotalMilliseconds;
+		return span.TotalMilliseconds;
 	}
 	
 	public static bool IsMode1Solved(GameInfo game) {

@@ -13,10 +13,13 @@ public class TextureLoaderCo : MonoBehaviour {
 		WWW www = new WWW(name);		
 		yield return www;
 		if (www.isDone && www.error == null) {
-			www.texture.wrapMode = TextureWrapMode.Clamp;
-			www.texture.filterMode = FilterMode.Bilinear;
+			// Each read of www.texture makes a new texture, so it is read once.
+			Texture2D texture = www.texture;
+			texture.wrapMode = TextureWrapMode.Clamp;
+			texture.filterMode = FilterMode.Bilinear;
 			// Target must handle OnComplete; failed downloads send no message at all.
-			target.SendMessage("OnComplete", new MessageData(name, www.texture));
+			target.SendMessage("OnComplete", new MessageData(name, texture));
 		}
+		www.Dispose();
 	}
 }

@@ -24,7 +24,7 @@ public class TouchController : MonoBehaviour {
 					continue;
 				}
 				if (touch.phase == TouchPhase.Began) {
-					Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+					Ray ray = Camera.main.ScreenPointToRay(touch.position);
 					RaycastHit hit;
 					// A hit counts only if no other collider lies in front of this one along the
 					// ray.
@@ -33,7 +33,7 @@ public class TouchController : MonoBehaviour {
 					}
 				} else if (touched && touch.phase == TouchPhase.Moved) {
 					onTouchMove(Camera.main.ScreenToWorldPoint(touch.position));
-				} else if (touched && touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
+				} else if (touched && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)) {
 					onTouchUp(Camera.main.ScreenToWorldPoint(touch.position));
 					finger_id = -1;
 				}

@@ -44,13 +44,15 @@ public class VelocityTracker
 
 	public void AddEvent(float x, float y)
 	{
+		// Full: the oldest goes and the newest takes the place before index, whose slot stays 0,
+		// so the getters' sum over 0..index always holds index events.
 		if (index == size-1) {
 			for (int i = 0; i<size-1; i++) {
 				velocityX[i] = velocityX[i+1];
 				velocityY[i] = velocityY[i+1];
 			}
-			velocityX[index] = x;
-			velocityY[index] = y;
+			velocityX[index - 1] = x;
+			velocityY[index - 1] = y;
 		} else  {
 			velocityX[index] = x;
 			velocityY[index] = y;
@@ -64,7 +66,7 @@ public class VelocityTracker
 			for (int i = 0; i<size-1; i++) {
 				velocityX[i] = velocityX[i+1];
 			}
-			velocityX[index] = x;
+			velocityX[index - 1] = x;
 		} else  {
 			velocityX[index] = x;
 			index++;
@@ -78,7 +80,7 @@ public class VelocityTracker
 			for (int i = 0; i<size-1; i++) {
 				velocityY[i] = velocityY[i+1];
 			}
-			velocityY[index] = y;
+			velocityY[index - 1] = y;
 		} else  {
 			velocityY[index] = y;
 			index++;

@@ -1,4 +1,5 @@
 // Stand-in for Flurry's analytics agent (no analytics service here): logs what it is asked.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class FlurryAgent
@@ -20,5 +21,10 @@ public class FlurryAgent
 	public void LogEvent(string name)
 	{
 		Debug.Log("Flurry: event " + name);
+	}
+
+	public void LogEvent(string name, Dictionary<string, string> parameters)
+	{
+		Debug.Log("Flurry: event " + name + " " + string.Join(", ", parameters));
 	}
 }

@@ -4,7 +4,8 @@ namespace UnityEngine
 {
 	public enum FilterMode { Bilinear }
 
-	public enum TextureWrapMode { Clamp }
+	// Unity's value: a new texture repeats (0).
+	public enum TextureWrapMode { Clamp = 1 }
 
 	public class Texture : Object
 	{

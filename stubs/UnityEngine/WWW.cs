@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's WWW (the engine is not available here): a file path or file: URL is
-// read at once; an http(s) URL is fetched with HttpClient and is done when the answer is in.
+// read at once; an http(s) URL is fetched with HttpClient and is done when the answer is in. As in
+// Unity, each read of texture makes a new texture, and Dispose lets the data go.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -7,14 +8,13 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient();
 		readonly Task<byte[]> download;
 		byte[] data;
 		string failure;
 		bool done;
-		Texture2D image;
 
 		readonly string url;
 
@@ -58,15 +58,15 @@ namespace UnityEngine
 
 		public byte[] bytes { get { return isDone && data != null ? data : new byte[0]; } }
 
-		/// <summary>The image loaded (PNG or JPEG), or null when the data is no image.</summary>
+		/// <summary>A new texture of the image loaded (PNG or JPEG), or null when the data is no image.</summary>
 		public Texture2D texture
 		{
-			get
-			{
-				if (image is null && isDone)
-					image = Texture2D.FromImage(data, Path.GetFileNameWithoutExtension(url));
-				return image;
-			}
+			get { return isDone ? Texture2D.FromImage(data, Path.GetFileNameWithoutExtension(url)) : null; }
+		}
+
+		public void Dispose()
+		{
+			data = null;
 		}
 	}
 }
