@@ -59,6 +59,12 @@ public class RulesTests : Play
 		Load("SceneMenu");
 		Assert.Equal(3, PlayerPrefs.GetInt("player_level", 0));
 		Assert.Equal(0, PlayerPrefs.GetInt("current_exp", -1));
+
+		// 760 of 360: the 400 left are short of level 4's 540, so they are kept.
+		PlayerPrefs.SetInt("current_exp", 760);
+		Load("SceneMenu");
+		Assert.Equal(4, PlayerPrefs.GetInt("player_level", 0));
+		Assert.Equal("400/540", Find<PanelExperience>("PanelExperience").text.text);
 	}
 
 	[Fact]
@@ -212,6 +218,9 @@ public class RulesTests : Play
 		Assert.Equal(25, Swipe(dialog, 1, -40000f));
 		Assert.Equal(-28800f, dialog.content.localPosition.x, 0);
 		Assert.Equal(1, Swipe(dialog, 1, 40000f));
+		// 444 dragged at 14.8 a move: the push of the last moves' average, 148, stops short of
+		// half a page.
+		Assert.Equal(1, Swipe(dialog, 30, -14.8f));
 	}
 
 	[Fact]
@@ -343,6 +352,19 @@ public class RulesTests : Play
 	}
 
 	[Fact]
+	public void LightsOutBoardsLightEachLampTheyName()
+	{
+		// Board 42: the top row, then lamps in rows 1 to 4; board 46: two in the top row, seven below.
+		int[,] boards = { { 42, 12 }, { 46, 9 } };
+		for (int b = 0; b < boards.GetLength(0); b++)
+		{
+			PlayerPrefs.SetInt("lights_out_next_level", boards[b, 0]);
+			MiniGameLightsOut game = Open(1).miniGame.GetComponent<MiniGameLightsOut>();
+			Assert.Equal(boards[b, 1], Lit(game));
+		}
+	}
+
+	[Fact]
 	public void MemoryIsWonAtTheTenthMatchedPair()
 	{
 		DialogMinigame dialog = Open(2);
@@ -376,6 +398,17 @@ public class RulesTests : Play
 			game.GoPath(new Vector2(2, 0));
 			game.FinishPath(new Vector2(2, 0));
 			Assert.True(dialog.isVisible, "won with one path of two");
+			// Touched again in its middle, the path is cut back to that ball, kept once, and is no
+			// longer complete until it reaches its end again.
+			game.StartPath(new Vector2(1, 0));
+			game.FinishPath(new Vector2(1, 0));
+			ConnectPath first = Ball(game, 0, 0).way;
+			Assert.Equal(2, first.tail.Count);
+			Assert.False(first.completed);
+			game.StartPath(new Vector2(1, 0));
+			game.GoPath(new Vector2(2, 0));
+			game.FinishPath(new Vector2(2, 0));
+			Assert.Equal(3, first.tail.Count);
 			// Lifted one cell short of the end.
 			game.StartPath(new Vector2(0, 1));
 			game.GoPath(new Vector2(1, 1));
@@ -440,6 +473,20 @@ public class RulesTests : Play
 		Host.Step(0.5f);
 		Assert.False(dialog.isVisible);
 		Assert.True(controller.dialogBonus.isVisible);
+	}
+
+	/// <summary>The ball on that cell of the Connect board.</summary>
+	private static ConnectBallSprite Ball(MiniGameConnect game, int x, int y)
+	{
+		for (int i = 0; i < game.parent.childCount; i++)
+		{
+			ConnectBallSprite ball = game.parent.GetChild(i).GetComponent<ConnectBallSprite>();
+			if (ball != null && ball.pair.x1 == x && ball.pair.y1 == y)
+			{
+				return ball;
+			}
+		}
+		return null;
 	}
 
 	/// <summary>The nth card (0 or 1) showing that picture index.</summary>

@@ -177,14 +177,15 @@ public class RunningJobsTests : Play
 			Assert.Equal(new Uri(file).AbsoluteUri, receiver.received[0].name);
 			Assert.Equal(64, receiver.received[0].texture.width);
 			Assert.Equal(32, receiver.received[0].texture.height);
+			Assert.Equal(TextureWrapMode.Clamp, receiver.received[0].texture.wrapMode);
 		}
 		finally
 		{
 			File.Delete(file);
 		}
 
-		HiddenObjectGame.games = new List<HiddenObjectGame>();
-		HiddenObjectGame.newGames = new List<HiddenObjectGame>();
+		// Cleared, the list takes games again.
+		HiddenObjectGame.Clear();
 		string[] names = { "Cave", "Castle", "Ship", "Train" };
 		foreach (string name in names)
 		{
@@ -216,11 +217,13 @@ public class RunningJobsTests : Play
 				for (int i = 0; i < Item.COUNT; i++)
 				{
 					map[i] = i + " " + (n * 10 + i) + " " + (500 - i) + " 0.5 1.25";
-					text[i] = (i + 1) + " red apple " + n;
+					text[i] = (i + 1) + " red \"apple\" " + n;
 				}
 				File.WriteAllLines(Path.Combine(dir, "maps", n + ".dat"), map);
 				File.WriteAllLines(Path.Combine(dir, "texts", n + ".dat"), text);
 			}
+			// A longer file from an earlier run is overwritten whole.
+			File.WriteAllText(Path.Combine(dir, "levels", "SecretPlaceLevel7.cs"), new string('x', 20000));
 			LevelGenerator generator = new GameObject("LevelGenerator").AddComponent<LevelGenerator>();
 			typeof(LevelGenerator).GetField("path", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(generator, dir);
 			Host.Frame();
@@ -229,8 +232,8 @@ public class RunningJobsTests : Play
 			string code = File.ReadAllText(Path.Combine(dir, "levels", "SecretPlaceLevel7.cs"));
 			Assert.Contains("public class SecretPlaceLevel7 : Level", code);
 			Assert.Contains("\t\tnumber = 7;", code);
-			Assert.Contains("\t\titems[0] = new Item (70, 500, 0.5f, 1.25, \"red apple 7\");", code);
-			Assert.Contains("\t\titems[49] = new Item (119, 451, 0.5f, 1.25, \"red apple 7\");", code);
+			Assert.Contains("\t\titems[0] = new Item (70, 500, 0.5f, 1.25, \"red \\\"apple\\\" 7\");", code);
+			Assert.Contains("\t\titems[49] = new Item (119, 451, 0.5f, 1.25, \"red \\\"apple\\\" 7\");", code);
 			Assert.EndsWith("\t}" + Environment.NewLine + "}" + Environment.NewLine, code);
 		}
 		finally
@@ -262,15 +265,40 @@ public class RunningJobsTests : Play
 		Assert.True(panel.isVisible);
 		DialogInfoPanel.HideStatic();
 		Assert.False(panel.isVisible);
+		// A dialog with no window of its own shows too.
+		Dialog bare = new GameObject("Bare").AddComponent<Dialog>();
+		bare.Show();
+		Assert.True(bare.isVisible);
 
-		// The top shelf: a tap pulls it down, a drag up pushes it back.
+		// The top shelf: a tap pulls it down; a finger that begins elsewhere and slides over it,
+		// or a drag down, leaves it there; a drag up pushes it back.
 		Transform shelf = Host.Find("TopShelf").transform;
 		Host.Tap(1024f, 1030f);
+		Host.Step(1f);
+		Assert.Equal(TopShelf.OPENED_Y, shelf.position.y, 0);
+		Host.Drag(1024f, 500f, 1024f, 1050f);
+		Host.Step(1f);
+		Assert.Equal(TopShelf.OPENED_Y, shelf.position.y, 0);
+		Host.Drag(1024f, 870f, 1024f, 700f);
 		Host.Step(1f);
 		Assert.Equal(TopShelf.OPENED_Y, shelf.position.y, 0);
 		Host.Drag(1024f, 850f, 1024f, 1000f);
 		Host.Step(1f);
 		Assert.Equal(TopShelf.CLOSED_Y, shelf.position.y, 0);
+
+		// The Align layouts set a sprite's half width, scaled to the screen, from their edge.
+		tk2dSpriteCollectionData art = new GameObject("Art").AddComponent<tk2dSpriteCollectionData>();
+		art.spriteDefinitions = new[] { new tk2dSpriteDefinition { name = "panel", size = new Vector2(400f, 100f) } };
+		tk2dSprite left = new GameObject("Left").AddComponent<tk2dSprite>();
+		left.SetSprite(art, "panel");
+		left.gameObject.AddComponent<AlignLeft>();
+		tk2dSprite right = new GameObject("Right").AddComponent<tk2dSprite>();
+		right.SetSprite(art, "panel");
+		right.gameObject.AddComponent<AlignRight>();
+		Host.Frame();
+		float half = 200f * 1200f * 600f / (2048f * 1024f);
+		Assert.Equal(half, left.transform.localPosition.x, 1);
+		Assert.Equal(600f - half, right.transform.localPosition.x, 1);
 
 		// The menu button slides the closed panel out and the opened one in.
 		Vector3 closed = Host.Find("MenuOpened").transform.localPosition;
