@@ -335,13 +335,20 @@ public class RunningJobsTests : Play
 		HashSet<GameObject> moved = new HashSet<GameObject>();
 		bool lightning = false;
 		bool sparkle = false;
+		// The signpost swings out to 10 degrees and back again.
+		Transform sign = Host.Find("Signpost").transform;
+		bool swung = false;
+		bool back = false;
 		for (int second = 0; second < 27; second++)
 		{
 			Host.Step(1f);
 			moved.UnionWith(moving.FindAll(go => State(go) != start[go]));
 			lightning |= Host.Find("Light(Clone)") != null;
 			sparkle |= Host.Find("StoreSparkle1") == null;
+			swung |= Mathf.Abs(sign.eulerAngles.z - 10f) < 0.5f;
+			back |= swung && sign.eulerAngles.z < 0.5f;
 		}
+		Assert.True(back, "the signpost did not swing back");
 		Assert.True(lightning, "no lightning");
 		Assert.True(sparkle, "the store's sparkles do not blink");
 		Assert.Empty(moving.FindAll(go => !moved.Contains(go)).ConvertAll(go => go.name));
