@@ -202,7 +202,7 @@ public class MapJobsTests : Play
 	[Fact]
 	public void Job08_StoreSellsForCoinsAndUsesItems()
 	{
-		PlayerPrefs.SetInt("current_money", 5000);
+		PlayerPrefs.SetInt("current_money", 5100);
 		PlayerPrefs.SetInt("current_energy", 5);
 		Load("SceneMenu");
 		Click("ButtonStore");
@@ -214,15 +214,15 @@ public class MapJobsTests : Play
 		Assert.NotEqual(Color.white, Find<tk2dSprite>("ButtonMarketItem2").color);
 		Assert.Equal(Color.white, Find<tk2dSprite>("ButtonMarketItem1").color);
 
-		// 5,000 coins buy one potion of 5,000; with none left, a second is refused.
+		// 5,100 coins buy one potion of 5,000; the 100 left buy nothing.
 		Click("ButtonMarketItem2");
 		Click("ButtonDetailBuy");
-		Assert.Equal(0, PlayerPrefs.GetInt("current_money", -1));
+		Assert.Equal(100, PlayerPrefs.GetInt("current_money", 0));
 		Assert.Equal(1, PlayerPrefs.GetInt("store_count_2", 0));
 		Assert.Null(Host.Find("DetailNotEnough"));
 		Click("ButtonDetailBuy");
 		Assert.Equal(Texts.Get(Texts.ERROR_BUY), Text("TextDetailError"));
-		Assert.Equal(0, PlayerPrefs.GetInt("current_money", -1));
+		Assert.Equal(100, PlayerPrefs.GetInt("current_money", 0));
 
 		// Using it gives 50 energy and closes the store.
 		Click("ButtonDetailUse");

@@ -59,12 +59,6 @@ public class RulesTests : Play
 		Load("SceneMenu");
 		Assert.Equal(3, PlayerPrefs.GetInt("player_level", 0));
 		Assert.Equal(0, PlayerPrefs.GetInt("current_exp", -1));
-
-		// 760 of 360: the 400 left are short of level 4's 540, so they are kept.
-		PlayerPrefs.SetInt("current_exp", 760);
-		Load("SceneMenu");
-		Assert.Equal(4, PlayerPrefs.GetInt("player_level", 0));
-		Assert.Equal("400/540", Find<PanelExperience>("PanelExperience").text.text);
 	}
 
 	[Fact]

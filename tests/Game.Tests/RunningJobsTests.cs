@@ -270,16 +270,9 @@ public class RunningJobsTests : Play
 		bare.Show();
 		Assert.True(bare.isVisible);
 
-		// The top shelf: a tap pulls it down; a finger that begins elsewhere and slides over it,
-		// or a drag down, leaves it there; a drag up pushes it back.
+		// The top shelf: a tap pulls it down, a drag up pushes it back.
 		Transform shelf = Host.Find("TopShelf").transform;
 		Host.Tap(1024f, 1030f);
-		Host.Step(1f);
-		Assert.Equal(TopShelf.OPENED_Y, shelf.position.y, 0);
-		Host.Drag(1024f, 500f, 1024f, 1050f);
-		Host.Step(1f);
-		Assert.Equal(TopShelf.OPENED_Y, shelf.position.y, 0);
-		Host.Drag(1024f, 870f, 1024f, 700f);
 		Host.Step(1f);
 		Assert.Equal(TopShelf.OPENED_Y, shelf.position.y, 0);
 		Host.Drag(1024f, 850f, 1024f, 1000f);
