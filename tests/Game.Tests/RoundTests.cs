@@ -5,13 +5,13 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 14 to 21 as the program joins them: the loading screen, the round of SceneGame (set-up,
-/// finding, the clock, pause and the back key, the hints, the picture) and the mini-game scene.
+/// The loading screen, the round of SceneGame (set-up, finding, the clock, pause and the back key,
+/// the hints, the picture) and the mini-game scene, as the program joins them.
 /// </summary>
-public class RoundJobsTests : Play
+public class RoundTests : Play
 {
 	[Fact]
-	public void Job14_LoadingShowsAProverbPicksAnotherVariantAndLoadsTheRound()
+	public void LoadingShowsAProverbPicksAnotherVariantAndLoadsTheRound()
 	{
 		PlayerPrefs.SetInt("Level_index_4", 2);
 		ExchangeData.level = new LevelData { levelNo = 4, side = 1, mode = 3 };
@@ -50,7 +50,7 @@ public class RoundJobsTests : Play
 	}
 
 	[Fact]
-	public void Job15_ScrambledTextRoundOnTheMirroredSideHoldsTheQuestItem()
+	public void ScrambledTextRoundOnTheMirroredSideHoldsTheQuestItem()
 	{
 		PlayerPrefs.SetInt("EXTRA_ITEMS_2", 2);
 		ExchangeData.quest = new Quest { level = 2, subject = 7 };
@@ -87,7 +87,7 @@ public class RoundJobsTests : Play
 	}
 
 	[Fact]
-	public void Job16_TapFindsSlotItemsMissesCostTimeAndAllFoundShowsSuccess()
+	public void TapFindsSlotItemsMissesCostTimeAndAllFoundShowsSuccess()
 	{
 		ExchangeData.quest = new Quest { level = 1, subject = 12 };
 		ExchangeData.level = new LevelData { levelNo = 1, side = 1, mode = 1, index = 1, bonusExp = 30, bonusMoney = 20 };
@@ -125,7 +125,7 @@ public class RoundJobsTests : Play
 	}
 
 	[Fact]
-	public void Job17_TimeRunsOutThenTryAgainChargesTheRetryAndExitGoesToTheMap()
+	public void TimeRunsOutThenTryAgainChargesTheRetryAndExitGoesToTheMap()
 	{
 		PlayerPrefs.SetInt("EXTRA_ITEMS_1", 6);
 		PlayerPrefs.SetInt("current_money", 100);
@@ -154,7 +154,7 @@ public class RoundJobsTests : Play
 	}
 
 	[Fact]
-	public void Job18_EscapePausesTheClockClosesTheTopDialogFirstAndExitGoesToTheMap()
+	public void EscapePausesTheClockClosesTheTopDialogFirstAndExitGoesToTheMap()
 	{
 		ExchangeData.level = new LevelData { levelNo = 1, side = 1, mode = 1, index = 1 };
 		ControllerGame game = Round();
@@ -185,7 +185,7 @@ public class RoundJobsTests : Play
 	}
 
 	[Fact]
-	public void Job19_FairyMagnetDynamiteAndTheCooldownHint()
+	public void FairyMagnetDynamiteAndTheCooldownHint()
 	{
 		PlayerPrefs.SetInt("store_count_4", 2);
 		PlayerPrefs.SetInt("store_count_5", 1);
@@ -233,7 +233,7 @@ public class RoundJobsTests : Play
 	}
 
 	[Fact]
-	public void Job20_ZoomButtonsZoomWhileHeldDragPansAndTheFlashlightFollows()
+	public void ZoomButtonsZoomWhileHeldDragPansAndTheFlashlightFollows()
 	{
 		ExchangeData.level = new LevelData { levelNo = 1, side = 1, mode = 5, index = 1 };
 		Round();
@@ -263,7 +263,7 @@ public class RoundJobsTests : Play
 	}
 
 	[Fact]
-	public void Job21_MiniGameCompletesRestartsAndGoesHome()
+	public void MiniGameCompletesRestartsAndGoesHome()
 	{
 		Load("SceneMiniGames");
 		ControllerMiniGame game = Find<ControllerMiniGame>("ControllerMiniGame");

@@ -6,16 +6,16 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 22 to 31 as the program joins them: what keeps running across the scenes (music, sound,
-/// analytics, ads, purchases, the device bridge, downloads, the level generator) and the pieces and
-/// decorations of the screens.
+/// What keeps running across the scenes (music, sound, analytics, ads, purchases, the device bridge,
+/// downloads, the level generator) and the pieces and decorations of the screens, as the program
+/// joins them.
 /// </summary>
-public class RunningJobsTests : Play
+public class RunningTests : Play
 {
 	private const string Activity = "AndroidJavaClass com.brinerel.unity3d.MainActivityUnity.";
 
 	[Fact]
-	public void Job22_MusicCrossfadesFromLobbyToLoadingToGameAndStaysOffWhenOff()
+	public void MusicCrossfadesFromLobbyToLoadingToGameAndStaysOffWhenOff()
 	{
 		Load("SceneMenu");
 		MusicManager music = Find<MusicManager>("MusicManager");
@@ -53,7 +53,7 @@ public class RunningJobsTests : Play
 	}
 
 	[Fact]
-	public void Job23_SoundManagerServesEveryScenePlayingWhileSoundIsOn()
+	public void SoundManagerServesEveryScenePlayingWhileSoundIsOn()
 	{
 		PlayerPrefs.SetInt("pref_sound", 0);
 		Load("SceneMenu");
@@ -76,7 +76,7 @@ public class RunningJobsTests : Play
 	}
 
 	[Fact]
-	public void Job24_AnalyticsLogInstallOnceAndLaunchEachStart()
+	public void AnalyticsLogInstallOnceAndLaunchEachStart()
 	{
 		Load("SceneMenu");
 		Load("SceneMenu");
@@ -90,7 +90,7 @@ public class RunningJobsTests : Play
 	}
 
 	[Fact]
-	public void Job25_AdsShowTheBannerAndEveryFourthRequestAnInterstitial()
+	public void AdsShowTheBannerAndEveryFourthRequestAnInterstitial()
 	{
 		AmazonAdsController.REQUEST_COUNT = 0;
 		AmazonAds.current.InterstitialLoaded = false;
@@ -112,7 +112,7 @@ public class RunningJobsTests : Play
 	}
 
 	[Fact]
-	public void Job26_PurchasesGrantNothingUnpaidAndAConsumedOneGivesItsCoins()
+	public void PurchasesGrantNothingUnpaidAndAConsumedOneGivesItsCoins()
 	{
 		Load("SceneMenu");
 		string device = AFServerLib.DEVICE_TYPE;
@@ -145,7 +145,7 @@ public class RunningJobsTests : Play
 	}
 
 	[Fact]
-	public void Job27_DeviceBridgeCallsTheAndroidSide()
+	public void DeviceBridgeCallsTheAndroidSide()
 	{
 		Load("SceneMenu");
 		Load("SceneMenu");
@@ -161,7 +161,7 @@ public class RunningJobsTests : Play
 	}
 
 	[Fact]
-	public void Job28_TextureLoaderSendsTheImageAndGamesListKeepsFindsAndShuffles()
+	public void TextureLoaderSendsTheImageAndGamesListKeepsFindsAndShuffles()
 	{
 		Load("SceneMenu");
 		string file = Path.Combine(Path.GetTempPath(), "icon-" + Guid.NewGuid() + ".png");
@@ -202,7 +202,7 @@ public class RunningJobsTests : Play
 	}
 
 	[Fact]
-	public void Job29_LevelGeneratorWritesALevelClassFromEachMapAndText()
+	public void LevelGeneratorWritesALevelClassFromEachMapAndText()
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "levels-" + Guid.NewGuid());
 		Directory.CreateDirectory(Path.Combine(dir, "maps"));
@@ -243,7 +243,7 @@ public class RunningJobsTests : Play
 	}
 
 	[Fact]
-	public void Job30_ToastsInfoDialogsShelfMenuAndHelpPages()
+	public void ToastsInfoDialogsShelfMenuAndHelpPages()
 	{
 		Load("SceneMenu");
 		// A toast under the tapped panel, gone after its 3 s.
@@ -310,7 +310,7 @@ public class RunningJobsTests : Play
 	}
 
 	[Fact]
-	public void Job31_DecorationsOfTheMapAnimateAndAFishDartsWhenTapped()
+	public void DecorationsOfTheMapAnimateAndAFishDartsWhenTapped()
 	{
 		Load("SceneMenu");
 		string[] names = { "Fish1", "Butterfly1", "Firefly1", "Tumbleweed", "TumbleweedPath", "Torch1", "Cloud1", "Signpost", "Sun", "Stone", "Bird", "Pumpkin" };

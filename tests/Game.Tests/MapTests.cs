@@ -4,13 +4,13 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The map's jobs (1 to 13), each run as the Player runs it: the map loaded from what earlier play
-/// saved, then its buttons pressed, its tiles and cards tapped and time let pass.
+/// The map's jobs, each run as the Player runs it: the map loaded from what earlier play saved,
+/// then its buttons pressed, its tiles and cards tapped and time let pass.
 /// </summary>
-public class MapJobsTests : Play
+public class MapTests : Play
 {
 	[Fact]
-	public void Job01_MapOpensWithTheSavedProgress()
+	public void MapOpensWithTheSavedProgress()
 	{
 		PlayerPrefs.SetInt("current_money", 12345);
 		PlayerPrefs.SetInt("player_level", 2);
@@ -38,7 +38,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job02_OpenLevelChargesItsCostOrSaysWhatIsShort()
+	public void OpenLevelChargesItsCostOrSaysWhatIsShort()
 	{
 		PlayerPrefs.SetInt("current_money", 1);
 		PlayerPrefs.SetInt("level_no_2", 1);
@@ -66,7 +66,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job03_LockedLevelSaysWhichLevelOpensIt()
+	public void LockedLevelSaysWhichLevelOpensIt()
 	{
 		Load("SceneMenu");
 		Tap(404f, 380f);
@@ -79,7 +79,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job04_QuestCardsAreAcceptedRefusedShownAndPlayed()
+	public void QuestCardsAreAcceptedRefusedShownAndPlayed()
 	{
 		Load("SceneMenu");
 		// Three quests; at most one of them is a bonus puzzle.
@@ -126,7 +126,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job05_SolvedPuzzleCardGivesTheBonusAndLeaves()
+	public void SolvedPuzzleCardGivesTheBonusAndLeaves()
 	{
 		// A Lights Out card left on the map, and a board with every lamp off.
 		PlayerPrefs.SetInt("quest_count", 1);
@@ -150,7 +150,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job06_LevelUpOrADailyOrTenthRoundBonusGreetsTheMap()
+	public void LevelUpOrADailyOrTenthRoundBonusGreetsTheMap()
 	{
 		// Enough experience: level 2, its energy, and the next tile open.
 		PlayerPrefs.SetInt("current_exp", 130);
@@ -179,7 +179,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job07_EnergyComesBackEachCycleAndTheElixirLastsTheDay()
+	public void EnergyComesBackEachCycleAndTheElixirLastsTheDay()
 	{
 		PlayerPrefs.SetInt("current_energy", 10);
 		PlayerPrefs.SetInt("current_time", 5);
@@ -200,7 +200,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job08_StoreSellsForCoinsAndUsesItems()
+	public void StoreSellsForCoinsAndUsesItems()
 	{
 		PlayerPrefs.SetInt("current_money", 5100);
 		PlayerPrefs.SetInt("current_energy", 5);
@@ -232,7 +232,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job09_BankCollectsBankedCoinsAndOffersBilling()
+	public void BankCollectsBankedCoinsAndOffersBilling()
 	{
 		PlayerPrefs.SetInt("TOTAL_BONUS", 300000);
 		PlayerPrefs.SetInt("money_day", DateTime.Now.DayOfYear - 1);
@@ -283,7 +283,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job10_CollectionsShowFoundItemsAndKeepThePage()
+	public void CollectionsShowFoundItemsAndKeepThePage()
 	{
 		PlayerPrefs.SetInt("level_solved_1", 1);
 		Load("SceneMenu");
@@ -310,7 +310,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job11_SettingsSwitchAndSave()
+	public void SettingsSwitchAndSave()
 	{
 		PlayerPrefs.SetInt("current_level", 7);
 		Load("SceneMenu");
@@ -355,7 +355,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job12_DebugToolsUnlockGiveAndSwitch()
+	public void DebugToolsUnlockGiveAndSwitch()
 	{
 		try
 		{
@@ -393,7 +393,7 @@ public class MapJobsTests : Play
 	}
 
 	[Fact]
-	public void Job13_AncientKeySpendsAKeyOrOpensTheStore()
+	public void AncientKeySpendsAKeyOrOpensTheStore()
 	{
 		Load("SceneMenu");
 		Click("ButtonKey");
