@@ -11,7 +11,7 @@ public class ControllerHintButton : MonoBehaviour {
 	[HideInInspector]
 	public bool isEnable = true;
 
-	private int count =7;
+	private int pip =7;
 
 	public GameObject hintDialog;
 	public tk2dTextMesh hintText;
@@ -36,7 +36,7 @@ public class ControllerHintButton : MonoBehaviour {
 	/// </summary>
 	public void Use(){
 		if (this.isEnable) {
-			this.count=7;
+			this.pip=7;
 			this.isEnable = false;
 			this.usedTime = Settings.CurrentSystemTime ();
 			Invoke ("Refresh", 0.25f);
@@ -99,22 +99,22 @@ public class ControllerHintButton : MonoBehaviour {
 
 
 	public void Refresh(){
-		pipki [count].SetSprite ("pipka-gray");
-		count--;
-		if (count >= 0) {
+		pipki [pip].SetSprite ("pipka-gray");
+		pip--;
+		if (pip >= 0) {
 			Invoke ("Refresh", 0.25f);
 		} else {
 			// Resetting to 0 makes Grow relight from the first pip.
-			count =0;
+			pip =0;
 			Invoke ("Grow", 7.5f);
 		}
 	}
 
 	public void Grow(){
-		pipki [count].SetSprite ("pipka-blue");
-		count++;
+		pipki [pip].SetSprite ("pipka-blue");
+		pip++;
 		// The pip at index 7 is the last; lighting it re-enables the button.
-		if (count <= 7) {
+		if (pip <= 7) {
 			Invoke ("Grow", 7.5f);
 		} else {
 			isEnable=true;
