@@ -23,7 +23,7 @@ public class ControllerLoading : MonoBehaviour {
 	private int count;
 	private int total_count;
 
-	private List<string> list;
+	private List<string> textures;
 
 	void Awake(){
 		if (Constants.DEBUG_SELECT) {
@@ -147,12 +147,12 @@ public class ControllerLoading : MonoBehaviour {
 		StringReader reader = new StringReader (file.text);
 		
 		string line = reader.ReadLine();
-		list = new List<string>();
-		list.Add("Level_"+no+"/background");
+		textures = new List<string>();
+		textures.Add("Level_"+no+"/background");
 		while (line!=null){
 			string[] values=line.Split(new char[]{' '});
 			if(values!=null && values.Length>3){
-				list.Add("Level_"+no+"/Layer_"+values[3]+"/"+values[0]);
+				textures.Add("Level_"+no+"/Layer_"+values[3]+"/"+values[0]);
 			}
 			
 			line = reader.ReadLine();
@@ -161,7 +161,7 @@ public class ControllerLoading : MonoBehaviour {
 		
 		TextureHolder.Clear ();
 		count=0;
-		total_count=list.Count;
+		total_count=textures.Count;
 		progressor.SetProgress (count, total_count);
 		Invoke ("LoadTexture", 1);
 		
@@ -172,10 +172,10 @@ public class ControllerLoading : MonoBehaviour {
 	/// loads. Background plus 20 items is 21 calls, about 2 s including the first 1 s delay.
 	/// </summary>
 	private void LoadTexture(){
-		string texture = list [0];
-		list.RemoveAt (0);
+		string texture = textures [0];
+		textures.RemoveAt (0);
 		TextureHolder.LoadTexture (texture);
-		if (list.Count == 0) {
+		if (textures.Count == 0) {
 			progressor.SetProgress (total_count, total_count);
 			Application.LoadLevel ("SceneGame");
 		} else {
