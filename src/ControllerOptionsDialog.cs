@@ -21,9 +21,9 @@ public class ControllerOptionsDialog : MonoBehaviour {
 
 	public void SwitchMode(){
 		// Flips the stored value, then redraws the icon from what was saved.
-		bool enabled = PlayerPrefs.GetInt ("is_relax", 0) == 1;
-		enabled = !enabled;
-		PlayerPrefs.SetInt ("is_relax", enabled ? 1 : 0);
+		bool relax = PlayerPrefs.GetInt ("is_relax", 0) == 1;
+		relax = !relax;
+		PlayerPrefs.SetInt ("is_relax", relax ? 1 : 0);
 		modeIcon.SetSprite(PlayerPrefs.GetInt ("is_relax", 0) == 1 ? "v" : "x");
 	}
 
