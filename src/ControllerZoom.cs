@@ -31,7 +31,7 @@ public class ControllerZoom : MonoBehaviour {
 		road.ZoomOutStart ();
 	}
 
-	public void OnZoomFinish(tk2dButton buttons){
+	public void OnZoomFinish(tk2dButton button){
 		road.ZoomFinish ();
 	}
 
