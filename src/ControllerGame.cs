@@ -353,7 +353,7 @@ public class ControllerGame : MonoBehaviour
 				Bounds untrimmedBounds = itemSprite.GetUntrimmedBounds();
 				// Map coordinates give the sprite's top-left corner, so half the untrimmed size is
 				// added to reach its centre. On the mirrored side the x offset goes the other way.
-				float x = posX + untrimmedBounds.size.x / 2f * (float)((this.level.side != 2) ? 1 : -1);
+				float x = posX + untrimmedBounds.size.x / 2f * ((this.level.side != 2) ? 1 : -1);
 				float y = posY - untrimmedBounds.size.y / 2f;
 				item.transform.localPosition = new Vector3(x, y, depth);
 				if (isHidden)
@@ -458,7 +458,7 @@ public class ControllerGame : MonoBehaviour
 				// a scale of 0.5, while a 60x60 sprite stays at 1.
 				float slotScale = Mathf.Min(Mathf.Min(120f / slotBounds.size.x, 120f / slotBounds.size.y), 1f);
 				slotSprite.scale = new Vector3(slotScale, slotScale, 1f);
-				slot.transform.localPosition = new Vector3((float)(i * 230), this.targetY125, -1f);
+				slot.transform.localPosition = new Vector3(i * 230, this.targetY125, -1f);
 				if (this.extraRotate)
 				{
 					int flipRoll = RND.Range(1, 1000);
@@ -519,27 +519,27 @@ public class ControllerGame : MonoBehaviour
 		this.time_for_level = ControllerGame.TIME_FOR_LEVEL[this.level.mode - 1];
 		if (extraItems == 0)
 		{
-			this.time_for_level = (int)((float)this.time_for_level * 2f);
+			this.time_for_level = (int)(this.time_for_level * 2f);
 		}
 		if (extraItems == 1)
 		{
-			this.time_for_level += (int)((float)this.time_for_level * 5f / 6f);
+			this.time_for_level += (int)(this.time_for_level * 5f / 6f);
 		}
 		if (extraItems == 2)
 		{
-			this.time_for_level += (int)((float)this.time_for_level * 4f / 6f);
+			this.time_for_level += (int)(this.time_for_level * 4f / 6f);
 		}
 		if (extraItems == 3)
 		{
-			this.time_for_level += (int)((float)this.time_for_level * 3f / 6f);
+			this.time_for_level += (int)(this.time_for_level * 3f / 6f);
 		}
 		if (extraItems == 4)
 		{
-			this.time_for_level += (int)((float)this.time_for_level * 2f / 6f);
+			this.time_for_level += (int)(this.time_for_level * 2f / 6f);
 		}
 		if (extraItems == 5)
 		{
-			this.time_for_level += (int)((float)this.time_for_level * 1f / 6f);
+			this.time_for_level += (int)(this.time_for_level * 1f / 6f);
 		}
 		if (Constants.DEBUG_SELECT)
 		{
@@ -707,7 +707,7 @@ public class ControllerGame : MonoBehaviour
 						component.scale = new Vector3(scale, scale, 1f);
 						// Replacement slots start 500 below their place and slide up by 500 into
 						// it.
-						slot.transform.localPosition = new Vector3((float)(i * 230), this.targetY125 - 500f, -1f);
+						slot.transform.localPosition = new Vector3(i * 230, this.targetY125 - 500f, -1f);
 						if (this.extraRotate)
 						{
 							int flipRoll = RND.Range(1, 1000);
@@ -854,7 +854,7 @@ public class ControllerGame : MonoBehaviour
 							Bounds untrimmedBounds = component.GetUntrimmedBounds();
 							float scale = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
 							component.scale = new Vector3(scale, scale, 1f);
-							slot.transform.localPosition = new Vector3((float)(i * 230), this.targetY125 - 500f, -1f);
+							slot.transform.localPosition = new Vector3(i * 230, this.targetY125 - 500f, -1f);
 							if (this.extraRotate)
 							{
 								int flipRoll = RND.Range(1, 1000);
@@ -1065,7 +1065,7 @@ public class ControllerGame : MonoBehaviour
 				tweenPosition.from = hiddenObject.gameObject.transform.localPosition;
 				tweenPosition.to = localPosition;
 				tweenPosition.method = UITweener.Method.EaseIn;
-				tweenPosition.duration = (float)RND.Range(60, 90) / 100f;
+				tweenPosition.duration = RND.Range(60, 90) / 100f;
 				tweenPosition.Play(true);
 				UnityEngine.Object.Destroy(hiddenObject.gameObject, 2f);
 				this.firedCount++;
@@ -1098,7 +1098,7 @@ public class ControllerGame : MonoBehaviour
 						Bounds untrimmedBounds = component.GetUntrimmedBounds();
 						float scale = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
 						component.scale = new Vector3(scale, scale, 1f);
-						slot.transform.localPosition = new Vector3((float)(i * 230), this.targetY125 - 500f, -1f);
+						slot.transform.localPosition = new Vector3(i * 230, this.targetY125 - 500f, -1f);
 						if (this.extraRotate)
 						{
 							int flipRoll = RND.Range(1, 1000);
@@ -1180,7 +1180,7 @@ public class ControllerGame : MonoBehaviour
 					tweenPosition3.from = remaining.gameObject.transform.localPosition;
 					tweenPosition3.to = localPosition3;
 					tweenPosition3.method = UITweener.Method.EaseIn;
-					tweenPosition3.duration = (float)RND.Range(60, 90) / 100f;
+					tweenPosition3.duration = RND.Range(60, 90) / 100f;
 					tweenPosition3.Play(true);
 					this.targetObjects[j] = null;
 				}
