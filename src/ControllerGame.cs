@@ -249,17 +249,17 @@ public class ControllerGame : MonoBehaviour
 		background.name = "background";
 		background.transform.parent = this.parent;
 		background.transform.localPosition = new Vector3(1024f, -1024f, 0f);
-		tk2dSprite component = background.GetComponent<tk2dSprite>();
+		tk2dSprite backgroundSprite = background.GetComponent<tk2dSprite>();
 		if (this.level.mode == 5)
 		{
 			if (Constants.GL_VERSION > 1 && this.shaderDiffuse != null)
 			{
-				Utils.LoadWithNormals(component, "Level_" + this.level.levelNo + "/background");
-				Utils.SetShader(component, this.shaderDiffuse, this.diffuseColor);
+				Utils.LoadWithNormals(backgroundSprite, "Level_" + this.level.levelNo + "/background");
+				Utils.SetShader(backgroundSprite, this.shaderDiffuse, this.diffuseColor);
 			}
 			else
 			{
-				Utils.Load(component, "Level_" + this.level.levelNo + "/background");
+				Utils.Load(backgroundSprite, "Level_" + this.level.levelNo + "/background");
 				if (this.lights != null)
 				{
 					this.lights.SetActive(true);
@@ -269,25 +269,25 @@ public class ControllerGame : MonoBehaviour
 		}
 		else
 		{
-			Utils.Load(component, "Level_" + this.level.levelNo + "/background");
+			Utils.Load(backgroundSprite, "Level_" + this.level.levelNo + "/background");
 		}
 		// The artwork was drawn at PSD size and is stretched to the camera. With the defaults this
 		// is 2048/1280 = 1.6 across and 1200/800 = 1.5 down.
-		component.scale = new Vector3(this.CAMERA_WIDTH / this.PSD_WIDTH, this.CAMERA_HEIGHT / this.PSD_HEIGHT, 1f);
+		backgroundSprite.scale = new Vector3(this.CAMERA_WIDTH / this.PSD_WIDTH, this.CAMERA_HEIGHT / this.PSD_HEIGHT, 1f);
 		if (this.level.side == 2)
 		{
 			// Side 2 mirrors the whole scene. Item x positions are also flipped against
 			// CAMERA_WIDTH below.
-			component.gameObject.transform.localScale = new Vector3(-1f, 1f, 1f);
+			backgroundSprite.gameObject.transform.localScale = new Vector3(-1f, 1f, 1f);
 		}
 		StringReader stringReader = new StringReader(this.assetMap.text);
-		string text = stringReader.ReadLine();
+		string line = stringReader.ReadLine();
 		// Each map line gets its own z value, which rises by 0.01 per line, so the order of lines
 		// in the file fixes the drawing order.
 		float depth = -10f;
-		while (text != null)
+		while (line != null)
 		{
-			string[] parts = text.Split(new char[]
+			string[] parts = line.Split(new char[]
 			{
 				' '
 			});
@@ -377,25 +377,25 @@ public class ControllerGame : MonoBehaviour
 				}
 			}
 			depth += 0.01f;
-			text = stringReader.ReadLine();
+			line = stringReader.ReadLine();
 		}
 		stringReader = new StringReader(this.assetText.text);
-		text = stringReader.ReadLine();
-		while (text != null)
+		line = stringReader.ReadLine();
+		while (line != null)
 		{
-			string[] textParts = text.Split(new char[]
+			string[] textParts = line.Split(new char[]
 			{
 				' '
 			});
-			if (textParts != null && textParts.Length > 0 && text.Length > 0)
+			if (textParts != null && textParts.Length > 0 && line.Length > 0)
 			{
 				int textIndex = Convert.ToInt16(textParts[0]);
 				// Each text-file line is "index key...". Everything after the first space is
 				// looked up as a text key and lowercased. The index must already have a map entry
 				// in datas.
-				this.datas[textIndex].text = Texts.Get(text.Substring(textParts[0].Length + 1)).ToLower();
+				this.datas[textIndex].text = Texts.Get(line.Substring(textParts[0].Length + 1)).ToLower();
 			}
-			text = stringReader.ReadLine();
+			line = stringReader.ReadLine();
 		}
 		if (this.quest != null)
 		{
