@@ -670,14 +670,14 @@ public class ControllerGame : MonoBehaviour
 				this.progressor.SetProgress(this.firedCount, this.ITEMS_TO_FIND);
 				this.targetObjects[i] = null;
 				// The found slot drops 500 units out of view and is then destroyed.
-				TweenPosition tweenPosition = ho.gameObject.AddComponent<TweenPosition>();
-				Vector3 localPosition = ho.gameObject.transform.localPosition;
-				localPosition.y -= 500f;
-				tweenPosition.from = ho.gameObject.transform.localPosition;
-				tweenPosition.to = localPosition;
-				tweenPosition.method = UITweener.Method.EaseIn;
-				tweenPosition.duration = 0.75f;
-				tweenPosition.Play(true);
+				TweenPosition dropTween = ho.gameObject.AddComponent<TweenPosition>();
+				Vector3 dropTo = ho.gameObject.transform.localPosition;
+				dropTo.y -= 500f;
+				dropTween.from = ho.gameObject.transform.localPosition;
+				dropTween.to = dropTo;
+				dropTween.method = UITweener.Method.EaseIn;
+				dropTween.duration = 0.75f;
+				dropTween.Play(true);
 				UnityEngine.Object.Destroy(ho.gameObject, 1f);
 				if (this.objectsToFind.Count > 0)
 				{
@@ -694,17 +694,17 @@ public class ControllerGame : MonoBehaviour
 					ho = slot.GetComponent<HiddenObject>();
 					if (this.level.mode == 1 || this.level.mode == 2 || this.level.mode == 5)
 					{
-						tk2dSprite component = slot.GetComponent<tk2dSprite>();
-						Utils.Load(component, string.Concat(new object[]
+						tk2dSprite slotSprite = slot.GetComponent<tk2dSprite>();
+						Utils.Load(slotSprite, string.Concat(new object[]
 						{
 							"Level_",
 							this.level.levelNo,
 							"/Original/",
 							data.name
 						}));
-						Bounds untrimmedBounds = component.GetUntrimmedBounds();
+						Bounds untrimmedBounds = slotSprite.GetUntrimmedBounds();
 						float scale = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
-						component.scale = new Vector3(scale, scale, 1f);
+						slotSprite.scale = new Vector3(scale, scale, 1f);
 						// Replacement slots start 500 below their place and slide up by 500 into
 						// it.
 						slot.transform.localPosition = new Vector3(i * 230, this.targetY125 - 500f, -1f);
@@ -713,7 +713,7 @@ public class ControllerGame : MonoBehaviour
 							int flipRoll = RND.Range(1, 1000);
 							if (flipRoll <= 500)
 							{
-								component.scale = new Vector3(-scale, scale, 1f);
+								slotSprite.scale = new Vector3(-scale, scale, 1f);
 							}
 						}
 					}
@@ -754,14 +754,14 @@ public class ControllerGame : MonoBehaviour
 						}
 						slot.transform.localPosition = new Vector3(slotX, slotY - 500f, -1f);
 					}
-					TweenPosition tweenPosition2 = slot.AddComponent<TweenPosition>();
-					Vector3 localPosition2 = slot.transform.localPosition;
-					localPosition2.y += 500f;
-					tweenPosition2.from = slot.transform.localPosition;
-					tweenPosition2.to = localPosition2;
-					tweenPosition2.method = UITweener.Method.EaseOut;
-					tweenPosition2.duration = 1f;
-					tweenPosition2.Play(true);
+					TweenPosition riseTween = slot.AddComponent<TweenPosition>();
+					Vector3 riseTo = slot.transform.localPosition;
+					riseTo.y += 500f;
+					riseTween.from = slot.transform.localPosition;
+					riseTween.to = riseTo;
+					riseTween.method = UITweener.Method.EaseOut;
+					riseTween.duration = 1f;
+					riseTween.Play(true);
 					ho.data = data;
 					ho.controller = this;
 					if (this.showNumbers)
@@ -813,20 +813,20 @@ public class ControllerGame : MonoBehaviour
 						SoundManager.PlayWins();
 						GameObject prize = (GameObject)UnityEngine.Object.Instantiate(this.prizeObjectPrefab);
 						prize.transform.parent = this.parent;
-						Vector3 localPosition = data.ho.transform.localPosition;
-						localPosition.z -= 10f;
-						prize.transform.localPosition = localPosition;
+						Vector3 prizePosition = data.ho.transform.localPosition;
+						prizePosition.z -= 10f;
+						prize.transform.localPosition = prizePosition;
 					}
 					this.targetObjects[i] = null;
 					data.ho.Kill();
-					TweenPosition tweenPosition = hiddenObject.gameObject.AddComponent<TweenPosition>();
-					Vector3 localPosition2 = hiddenObject.gameObject.transform.localPosition;
-					localPosition2.y -= 500f;
-					tweenPosition.from = hiddenObject.gameObject.transform.localPosition;
-					tweenPosition.to = localPosition2;
-					tweenPosition.method = UITweener.Method.EaseIn;
-					tweenPosition.duration = 0.75f;
-					tweenPosition.Play(true);
+					TweenPosition dropTween = hiddenObject.gameObject.AddComponent<TweenPosition>();
+					Vector3 dropTo = hiddenObject.gameObject.transform.localPosition;
+					dropTo.y -= 500f;
+					dropTween.from = hiddenObject.gameObject.transform.localPosition;
+					dropTween.to = dropTo;
+					dropTween.method = UITweener.Method.EaseIn;
+					dropTween.duration = 0.75f;
+					dropTween.Play(true);
 					UnityEngine.Object.Destroy(hiddenObject.gameObject, 2f);
 					if (this.objectsToFind.Count > 0)
 					{
@@ -843,24 +843,24 @@ public class ControllerGame : MonoBehaviour
 						hiddenObject = slot.GetComponent<HiddenObject>();
 						if (this.level.mode == 1 || this.level.mode == 2 || this.level.mode == 5)
 						{
-							tk2dSprite component = slot.GetComponent<tk2dSprite>();
-							Utils.Load(component, string.Concat(new object[]
+							tk2dSprite slotSprite = slot.GetComponent<tk2dSprite>();
+							Utils.Load(slotSprite, string.Concat(new object[]
 							{
 								"Level_",
 								this.level.levelNo,
 								"/Original/",
 								data.name
 							}));
-							Bounds untrimmedBounds = component.GetUntrimmedBounds();
+							Bounds untrimmedBounds = slotSprite.GetUntrimmedBounds();
 							float scale = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
-							component.scale = new Vector3(scale, scale, 1f);
+							slotSprite.scale = new Vector3(scale, scale, 1f);
 							slot.transform.localPosition = new Vector3(i * 230, this.targetY125 - 500f, -1f);
 							if (this.extraRotate)
 							{
 								int flipRoll = RND.Range(1, 1000);
 								if (flipRoll <= 500)
 								{
-									component.scale = new Vector3(-scale, scale, 1f);
+									slotSprite.scale = new Vector3(-scale, scale, 1f);
 								}
 							}
 						}
@@ -901,14 +901,14 @@ public class ControllerGame : MonoBehaviour
 							}
 							slot.transform.localPosition = new Vector3(slotX, slotY - 500f, -1f);
 						}
-						TweenPosition tweenPosition2 = slot.AddComponent<TweenPosition>();
-						Vector3 localPosition3 = slot.transform.localPosition;
-						localPosition3.y += 500f;
-						tweenPosition2.from = slot.transform.localPosition;
-						tweenPosition2.to = localPosition3;
-						tweenPosition2.method = UITweener.Method.EaseOut;
-						tweenPosition2.duration = 1f;
-						tweenPosition2.Play(true);
+						TweenPosition riseTween = slot.AddComponent<TweenPosition>();
+						Vector3 riseTo = slot.transform.localPosition;
+						riseTo.y += 500f;
+						riseTween.from = slot.transform.localPosition;
+						riseTween.to = riseTo;
+						riseTween.method = UITweener.Method.EaseOut;
+						riseTween.duration = 1f;
+						riseTween.Play(true);
 						hiddenObject.data = data;
 						hiddenObject.controller = this;
 						if (this.showNumbers)
@@ -951,14 +951,14 @@ public class ControllerGame : MonoBehaviour
 			tweenScale.to = new Vector3(1f, 1f, 1f);
 			tweenScale.duration = 1.5f;
 			tweenScale.Play(true);
-			TweenPosition tweenPosition3 = taxes.AddComponent<TweenPosition>();
-			Vector3 localPosition4 = taxes.transform.localPosition;
-			localPosition4.y = 200f;
-			tweenPosition3.from = taxes.transform.localPosition;
-			tweenPosition3.to = localPosition4;
-			tweenPosition3.method = UITweener.Method.EaseIn;
-			tweenPosition3.duration = 1.5f;
-			tweenPosition3.Play(true);
+			TweenPosition taxesTween = taxes.AddComponent<TweenPosition>();
+			Vector3 taxesTo = taxes.transform.localPosition;
+			taxesTo.y = 200f;
+			taxesTween.from = taxes.transform.localPosition;
+			taxesTween.to = taxesTo;
+			taxesTween.method = UITweener.Method.EaseIn;
+			taxesTween.duration = 1.5f;
+			taxesTween.Play(true);
 			if (this.taxesCount < 25)
 			{
 				this.taxesCount += 5;
@@ -1059,14 +1059,14 @@ public class ControllerGame : MonoBehaviour
 				HiddenObject hiddenObject = this.targetObjects[i];
 				HiddenObjectData data = hiddenObject.data;
 				data.ho.Hint3(explosionPrefab);
-				TweenPosition tweenPosition = hiddenObject.gameObject.AddComponent<TweenPosition>();
-				Vector3 localPosition = hiddenObject.gameObject.transform.localPosition;
-				localPosition.y -= 500f;
-				tweenPosition.from = hiddenObject.gameObject.transform.localPosition;
-				tweenPosition.to = localPosition;
-				tweenPosition.method = UITweener.Method.EaseIn;
-				tweenPosition.duration = RND.Range(60, 90) / 100f;
-				tweenPosition.Play(true);
+				TweenPosition dropTween = hiddenObject.gameObject.AddComponent<TweenPosition>();
+				Vector3 dropTo = hiddenObject.gameObject.transform.localPosition;
+				dropTo.y -= 500f;
+				dropTween.from = hiddenObject.gameObject.transform.localPosition;
+				dropTween.to = dropTo;
+				dropTween.method = UITweener.Method.EaseIn;
+				dropTween.duration = RND.Range(60, 90) / 100f;
+				dropTween.Play(true);
 				UnityEngine.Object.Destroy(hiddenObject.gameObject, 2f);
 				this.firedCount++;
 				this.progressor.gameObject.SetActive(true);
@@ -1087,24 +1087,24 @@ public class ControllerGame : MonoBehaviour
 					hiddenObject = slot.GetComponent<HiddenObject>();
 					if (this.level.mode == 1 || this.level.mode == 2 || this.level.mode == 5)
 					{
-						tk2dSprite component = slot.GetComponent<tk2dSprite>();
-						Utils.Load(component, string.Concat(new object[]
+						tk2dSprite slotSprite = slot.GetComponent<tk2dSprite>();
+						Utils.Load(slotSprite, string.Concat(new object[]
 						{
 							"Level_",
 							this.level.levelNo,
 							"/Original/",
 							nextData.name
 						}));
-						Bounds untrimmedBounds = component.GetUntrimmedBounds();
+						Bounds untrimmedBounds = slotSprite.GetUntrimmedBounds();
 						float scale = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
-						component.scale = new Vector3(scale, scale, 1f);
+						slotSprite.scale = new Vector3(scale, scale, 1f);
 						slot.transform.localPosition = new Vector3(i * 230, this.targetY125 - 500f, -1f);
 						if (this.extraRotate)
 						{
 							int flipRoll = RND.Range(1, 1000);
 							if (flipRoll <= 500)
 							{
-								component.scale = new Vector3(-scale, scale, 1f);
+								slotSprite.scale = new Vector3(-scale, scale, 1f);
 							}
 						}
 					}
@@ -1145,14 +1145,14 @@ public class ControllerGame : MonoBehaviour
 						}
 						slot.transform.localPosition = new Vector3(slotX, slotY - 500f, -1f);
 					}
-					TweenPosition tweenPosition2 = slot.AddComponent<TweenPosition>();
-					Vector3 localPosition2 = slot.transform.localPosition;
-					localPosition2.y += 500f;
-					tweenPosition2.from = slot.transform.localPosition;
-					tweenPosition2.to = localPosition2;
-					tweenPosition2.method = UITweener.Method.EaseOut;
-					tweenPosition2.duration = 1f;
-					tweenPosition2.Play(true);
+					TweenPosition riseTween = slot.AddComponent<TweenPosition>();
+					Vector3 riseTo = slot.transform.localPosition;
+					riseTo.y += 500f;
+					riseTween.from = slot.transform.localPosition;
+					riseTween.to = riseTo;
+					riseTween.method = UITweener.Method.EaseOut;
+					riseTween.duration = 1f;
+					riseTween.Play(true);
 					hiddenObject.data = nextData;
 					hiddenObject.controller = this;
 					if (this.showNumbers)
@@ -1174,14 +1174,14 @@ public class ControllerGame : MonoBehaviour
 				if (!(this.targetObjects[j] == null))
 				{
 					HiddenObject remaining = this.targetObjects[j];
-					TweenPosition tweenPosition3 = remaining.gameObject.AddComponent<TweenPosition>();
-					Vector3 localPosition3 = remaining.gameObject.transform.localPosition;
-					localPosition3.y -= 500f;
-					tweenPosition3.from = remaining.gameObject.transform.localPosition;
-					tweenPosition3.to = localPosition3;
-					tweenPosition3.method = UITweener.Method.EaseIn;
-					tweenPosition3.duration = RND.Range(60, 90) / 100f;
-					tweenPosition3.Play(true);
+					TweenPosition dropTween = remaining.gameObject.AddComponent<TweenPosition>();
+					Vector3 dropTo = remaining.gameObject.transform.localPosition;
+					dropTo.y -= 500f;
+					dropTween.from = remaining.gameObject.transform.localPosition;
+					dropTween.to = dropTo;
+					dropTween.method = UITweener.Method.EaseIn;
+					dropTween.duration = RND.Range(60, 90) / 100f;
+					dropTween.Play(true);
 					this.targetObjects[j] = null;
 				}
 			}
