@@ -34,7 +34,7 @@ public class ControllerGame : MonoBehaviour
 	public tk2dTextMesh textTimer;
 	public Progressor progressor;
 	private GameObject hiddenObjectModePrefab;
-	private int ITEMS_TO_FIND = 10;
+	private int totalToFind = 10;
 	private List<HiddenObject> allObjects = new List<HiddenObject>();
 	private List<HiddenObject> objectsToFind = new List<HiddenObject>();
 	private List<HiddenObject> objectsInPanel = new List<HiddenObject>();
@@ -45,7 +45,7 @@ public class ControllerGame : MonoBehaviour
 	private HiddenObject[] targetObjects;
 	private int time_for_level;
 	private int time;
-	private int firedCount;
+	private int foundCount;
 	private int touchesCount;
 	private int taxesCount = 5;
 	private float touchTime;
@@ -181,13 +181,13 @@ public class ControllerGame : MonoBehaviour
 		}
 		int extraItems = PlayerPrefs.GetInt("EXTRA_ITEMS_" + this.level.levelNo, 0);
 		// Extra items saved for this level add at most 10 to the base count.
-		this.ITEMS_TO_FIND += Mathf.Min(extraItems, 10);
+		this.totalToFind += Mathf.Min(extraItems, 10);
 		this.extraRotate = false;
 		// Overrides apply in order: first the inspector field, then the global constant, which
 		// wins if it is set.
 		if (this.items_to_find != 0)
 		{
-			this.ITEMS_TO_FIND = this.items_to_find;
+			this.totalToFind = this.items_to_find;
 		}
 		if (Constants.DEBUG_SELECT)
 		{
@@ -195,7 +195,7 @@ public class ControllerGame : MonoBehaviour
 		}
 		if (Constants.ITEMS_TO_FIND != 0)
 		{
-			this.ITEMS_TO_FIND = Constants.ITEMS_TO_FIND;
+			this.totalToFind = Constants.ITEMS_TO_FIND;
 		}
 		this.assetMap = (Resources.Load("MAPS/" + this.level.levelNo + "_" + this.level.index) as TextAsset);
 		this.assetText = (Resources.Load("TEXTS/" + this.level.levelNo) as TextAsset);
@@ -415,9 +415,9 @@ public class ControllerGame : MonoBehaviour
 			}
 		}
 		ControllerGame.Shuffle(this.allObjects);
-		// The map must contain at least ITEMS_TO_FIND hidden objects, counting the quest object.
+		// The map must contain at least totalToFind hidden objects, counting the quest object.
 		// Otherwise allObjects runs out while this loop is still taking items.
-		while (this.objectsToFind.Count < this.ITEMS_TO_FIND)
+		while (this.objectsToFind.Count < this.totalToFind)
 		{
 			HiddenObject nextObject = this.allObjects[0];
 			this.objectsToFind.Add(nextObject);
@@ -429,7 +429,7 @@ public class ControllerGame : MonoBehaviour
 		// Picture modes (1, 2, 5) have 5 slots and word modes (3, 4) have 6. The same rule recurs
 		// wherever a slot count is computed.
 		this.targetObjects = new HiddenObject[(this.level.mode == 1 || this.level.mode == 2 || this.level.mode == 5) ? 5 : 6];
-		int targetCount = Mathf.Min((this.level.mode == 1 || this.level.mode == 2 || this.level.mode == 5) ? 5 : 6, this.ITEMS_TO_FIND);
+		int targetCount = Mathf.Min((this.level.mode == 1 || this.level.mode == 2 || this.level.mode == 5) ? 5 : 6, this.totalToFind);
 		for (int i = 0; i < targetCount; i++)
 		{
 			HiddenObject target = this.objectsToFind[0];
@@ -665,9 +665,9 @@ public class ControllerGame : MonoBehaviour
 		{
 			if (this.targetObjects[i] == ho)
 			{
-				this.firedCount++;
+				this.foundCount++;
 				this.progressor.gameObject.SetActive(true);
-				this.progressor.SetProgress(this.firedCount, this.ITEMS_TO_FIND);
+				this.progressor.SetProgress(this.foundCount, this.totalToFind);
 				this.targetObjects[i] = null;
 				// The found slot drops 500 units out of view and is then destroyed.
 				TweenPosition dropTween = ho.gameObject.AddComponent<TweenPosition>();
@@ -772,7 +772,7 @@ public class ControllerGame : MonoBehaviour
 				}
 				// Completion is delayed by a second so the slide animations can play first.
 				// Setting isPaused also blocks further taps and stops the clock.
-				if (this.firedCount == this.ITEMS_TO_FIND)
+				if (this.foundCount == this.totalToFind)
 				{
 					this.isPaused = true;
 					base.Invoke("Complete", 1f);
@@ -805,9 +805,9 @@ public class ControllerGame : MonoBehaviour
 				{
 					SoundManager.PlayCollect();
 					this.touchesCount = 0;
-					this.firedCount++;
+					this.foundCount++;
 					this.progressor.gameObject.SetActive(true);
-					this.progressor.SetProgress(this.firedCount, this.ITEMS_TO_FIND);
+					this.progressor.SetProgress(this.foundCount, this.totalToFind);
 					if (data.index == this.questIndex)
 					{
 						SoundManager.PlayWins();
@@ -920,7 +920,7 @@ public class ControllerGame : MonoBehaviour
 						// miss.
 						return;
 					}
-					if (this.firedCount >= this.ITEMS_TO_FIND)
+					if (this.foundCount >= this.totalToFind)
 					{
 						this.isPaused = true;
 						base.Invoke("Complete", 1f);
@@ -1068,9 +1068,9 @@ public class ControllerGame : MonoBehaviour
 				dropTween.duration = RND.Range(60, 90) / 100f;
 				dropTween.Play(true);
 				UnityEngine.Object.Destroy(hiddenObject.gameObject, 2f);
-				this.firedCount++;
+				this.foundCount++;
 				this.progressor.gameObject.SetActive(true);
-				this.progressor.SetProgress(this.firedCount, this.ITEMS_TO_FIND);
+				this.progressor.SetProgress(this.foundCount, this.totalToFind);
 				this.targetObjects[i] = null;
 				if (this.objectsToFind.Count > 0)
 				{
@@ -1165,7 +1165,7 @@ public class ControllerGame : MonoBehaviour
 		}
 		// Once the total is reached, any slots still occupied are also dropped without being
 		// counted.
-		if (this.firedCount >= this.ITEMS_TO_FIND)
+		if (this.foundCount >= this.totalToFind)
 		{
 			this.isPaused = true;
 			base.Invoke("Complete", 1f);
