@@ -46,9 +46,9 @@ public class ControllerGame : MonoBehaviour
 	private int time_for_level;
 	private int time;
 	private int foundCount;
-	private int touchesCount;
-	private int taxesCount = 5;
-	private float touchTime;
+	private int missCount;
+	private int taxesSeconds = 5;
+	private float missWindowStart;
 	private bool isPaused;
 	public int debugIndex = 1;
 	public int debugLevel = 1;
@@ -626,10 +626,10 @@ public class ControllerGame : MonoBehaviour
 		this.textTimer.Commit();
 		// Misses are counted within windows of about 5 seconds. Stray taps spread further apart
 		// never add up to a penalty.
-		if (Time.time - this.touchTime >= 5f)
+		if (Time.time - this.missWindowStart >= 5f)
 		{
-			this.touchesCount = 0;
-			this.touchTime = Time.time;
+			this.missCount = 0;
+			this.missWindowStart = Time.time;
 		}
 	}
 	public static void Shuffle(List<HiddenObject> list)
@@ -804,7 +804,7 @@ public class ControllerGame : MonoBehaviour
 				if (data.rect.Contains(position))
 				{
 					SoundManager.PlayCollect();
-					this.touchesCount = 0;
+					this.missCount = 0;
 					this.foundCount++;
 					this.progressor.gameObject.SetActive(true);
 					this.progressor.SetProgress(this.foundCount, this.totalToFind);
@@ -933,19 +933,19 @@ public class ControllerGame : MonoBehaviour
 		}
 		// Every fifth miss within a window costs time. The penalty grows 5, 10, 15, 20, 25 and
 		// stays at 25 from then on.
-		this.touchesCount++;
-		if (this.touchesCount >= 5)
+		this.missCount++;
+		if (this.missCount >= 5)
 		{
 			SoundManager.PlayError();
-			this.time -= this.taxesCount;
-			this.touchesCount = 0;
+			this.time -= this.taxesSeconds;
+			this.missCount = 0;
 			GameObject taxes = (GameObject)UnityEngine.Object.Instantiate(this.taxesPrefab);
 			taxes.transform.parent = this.parent;
 			// z = -50 keeps the penalty label in front of the scene.
 			position.z = -50f;
 			taxes.transform.localPosition = position;
 			tk2dTextMesh taxesText = taxes.GetComponent<tk2dTextMesh>();
-			taxesText.text = "-" + this.taxesCount;
+			taxesText.text = "-" + this.taxesSeconds;
 			TweenScale tweenScale = taxes.AddComponent<TweenScale>();
 			tweenScale.from = new Vector3(1.5f, 1.5f, 1.5f);
 			tweenScale.to = new Vector3(1f, 1f, 1f);
@@ -959,9 +959,9 @@ public class ControllerGame : MonoBehaviour
 			taxesTween.method = UITweener.Method.EaseIn;
 			taxesTween.duration = 1.5f;
 			taxesTween.Play(true);
-			if (this.taxesCount < 25)
+			if (this.taxesSeconds < 25)
 			{
-				this.taxesCount += 5;
+				this.taxesSeconds += 5;
 			}
 		}
 		else
