@@ -131,8 +131,8 @@ public class DialogBonus : Dialog {
 		// Reset lets a reused tween restart. PingPong keeps the icon pulsing between 1.1 and 1
 		// every 0.9 s.
 		tweenScale.Reset();
-		float f = 1.1f;
-		tweenScale.from = new Vector3(f, f, 1);
+		float pulseScale = 1.1f;
+		tweenScale.from = new Vector3(pulseScale, pulseScale, 1);
 		tweenScale.to= new Vector3(1, 1, 1);
 		
 		tweenScale.duration = 0.9f;
