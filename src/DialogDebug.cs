@@ -37,7 +37,7 @@ public class DialogDebug : Dialog {
 
 		// player_level becomes 25, but statuses are written only for levels 1 to 21.
 		PlayerPrefs.SetInt ("player_level", 25);
-		for (int i = 1; i <= 21; i++) {
+		for (int i = 1; i <= Constants.LEVELS; i++) {
 			PlayerPrefs.SetInt ("CURRENT_LEVEL_STATUS_" + i, 1);
 			PlayerPrefs.SetInt ("level_no_" + i, 1);
 		}

@@ -48,7 +48,7 @@ public class DialogLevelUp : Dialog
 		PanelEnergy.Change(energy);
 		// Only levels up to 21 have a key to unlock. Above 21, the key panel is hidden and nothing
 		// is unlocked.
-		if (newLevel > 21)
+		if (newLevel > Constants.LEVELS)
 		{
 			this.panelKey.SetActive(false);
 		}
@@ -59,7 +59,7 @@ public class DialogLevelUp : Dialog
 			this.levelName.Commit();
 			this.levelSprite.SetSprite(string.Empty + newLevel);
 		}
-		if (newLevel <= 21)
+		if (newLevel <= Constants.LEVELS)
 		{
 			this.controller.UnlockLevel(newLevel);
 		}
