@@ -47,7 +47,7 @@ public class DialogLevelDetails : Dialog
 	
 	private Quest quest;
 	
-	private bool enabled;
+	private bool canPlay;
 	
 	public DialogMoney dialogMoney;
 	
@@ -82,8 +82,8 @@ public class DialogLevelDetails : Dialog
 		this.OnBeforeShow += new Dialog.EventHandler(this.OnShow);
 		this.OnAfterHide += new Dialog.EventHandler(this.OnHide);
 		// 230/255 gives a light grey, used for costs the player can pay.
-		float num = 230f / 255f;
-		this.colorEnabledGrey = new Color(num, num, num, 1f);
+		float grey = 230f / 255f;
+		this.colorEnabledGrey = new Color(grey, grey, grey, 1f);
 		this.colorEnabledWhite = new Color(1f, 1f, 1f, 1f);
 		this.colorDisabled = new Color(1f, 0f, 0f, 1f);
 		this.textTitleRequired.text = Texts.Get(Texts.REQUIRED);
@@ -126,12 +126,12 @@ public class DialogLevelDetails : Dialog
 		{
 			this.energy = GeneratorExp.GetRequiredEnergy(level.levelNo);
 		}
-		this.enabled = true;
+		this.canPlay = true;
 		this.enabledEnergyDialog = false;
 		this.enabledMoneyDialog = false;
 		if (this.money > PanelMoney.money)
 		{
-			this.enabled = false;
+			this.canPlay = false;
 			this.enabledMoneyDialog = true;
 			this.textMoneyRequired.color = this.colorDisabled;
 		}
@@ -146,7 +146,7 @@ public class DialogLevelDetails : Dialog
 		}
 		else if (this.energy > PanelEnergy.energy)
 		{
-			this.enabled = false;
+			this.canPlay = false;
 			this.enabledEnergyDialog = true;
 			this.textEnergyRequired.color = this.colorDisabled;
 		}
@@ -154,17 +154,17 @@ public class DialogLevelDetails : Dialog
 		{
 			this.textEnergyRequired.color = this.colorEnabledGrey;
 		}
-		this.textPlay.color = ((!this.enabled) ? this.colorDisabled : this.colorEnabledWhite);
+		this.textPlay.color = ((!this.canPlay) ? this.colorDisabled : this.colorEnabledWhite);
 		this.textMoneyRequired.text = "-" + this.money;
 		this.textMoneyRequired.Commit();
 		this.textEnergyRequired.text = "-" + this.energy;
 		this.textEnergyRequired.Commit();
-		int num;
-		int num2;
+		int bonusExp;
+		int bonusMoney;
 		if (this.quest == null)
 		{
-			num = GeneratorExp.GetBonusExp(level.levelNo);
-			num2 = GeneratorMoney.GetBonusMoney(level.levelNo);
+			bonusExp = GeneratorExp.GetBonusExp(level.levelNo);
+			bonusMoney = GeneratorMoney.GetBonusMoney(level.levelNo);
 			this.wantedPanel.SetActive(false);
 			// With no quest, the energy panel and the wanted panel are hidden, so the money panel
 			// moves to x=50 to fill the space.
@@ -174,8 +174,8 @@ public class DialogLevelDetails : Dialog
 		else
 		{
 			this.panelRequiredMoney.transform.localPosition = new Vector3(-80f, 0f, -5f);
-			num = GeneratorExp.GetExp(this.quest);
-			num2 = this.quest.money;
+			bonusExp = GeneratorExp.GetExp(this.quest);
+			bonusMoney = this.quest.money;
 			this.wantedPanel.SetActive(true);
 			Utils.Load(this.questSprite, "Level_" + this.quest.level + "/Original/" + this.quest.subject);
 			Utils.Load(this.questSpriteShadow, "Level_" + this.quest.level + "/Original/" + this.quest.subject);
@@ -183,27 +183,27 @@ public class DialogLevelDetails : Dialog
 			Bounds untrimmedBounds = this.questSprite.GetUntrimmedBounds();
 			// Fits the quest sprite into a 120-unit box and never scales it up. For example, a
 			// 240x60 sprite gives min(0.5, 2, 1) = 0.5.
-			float num3 = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
-			this.questSprite.scale = new Vector3(num3, num3, num3);
-			this.questSpriteShadow.scale = new Vector3(num3, num3, num3);
+			float fitScale = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
+			this.questSprite.scale = new Vector3(fitScale, fitScale, fitScale);
+			this.questSpriteShadow.scale = new Vector3(fitScale, fitScale, fitScale);
 		}
-		this.textExpBonus.text = "+" + num;
+		this.textExpBonus.text = "+" + bonusExp;
 		this.textExpBonus.Commit();
-		this.textMoneyBonus.text = "+" + num2;
+		this.textMoneyBonus.text = "+" + bonusMoney;
 		this.textMoneyBonus.Commit();
-		LevelData level2 = new LevelData
+		LevelData levelData = new LevelData
 		{
 			levelNo = level.levelNo,
 			side = level.side,
 			mode = level.mode,
 			requiredMoney = this.money,
 			requiredEnergy = this.energy,
-			bonusExp = num,
-			bonusMoney = num2
+			bonusExp = bonusExp,
+			bonusMoney = bonusMoney
 		};
 		// OnClickPlay reads these values back, so they must be written on every Prepare.
 		ExchangeData.quest = this.quest;
-		ExchangeData.level = level2;
+		ExchangeData.level = levelData;
 	}
 	
 	public void OnShow()
@@ -222,13 +222,13 @@ public class DialogLevelDetails : Dialog
 	/// </summary>
 	public void CheckColors()
 	{
-		bool flag = true;
-		bool flag2 = false;
-		bool flag3 = false;
+		bool canPlay = true;
+		bool energyDialogEnabled = false;
+		bool moneyDialogEnabled = false;
 		if (this.money > PanelMoney.money)
 		{
-			flag = false;
-			flag3 = true;
+			canPlay = false;
+			moneyDialogEnabled = true;
 			this.textMoneyRequired.color = this.colorDisabled;
 		}
 		else
@@ -241,24 +241,24 @@ public class DialogLevelDetails : Dialog
 		}
 		else if (this.energy > PanelEnergy.energy)
 		{
-			flag = false;
-			flag2 = true;
+			canPlay = false;
+			energyDialogEnabled = true;
 			this.textEnergyRequired.color = this.colorDisabled;
 		}
 		else
 		{
 			this.textEnergyRequired.color = this.colorEnabledGrey;
 		}
-		this.enabled = flag;
-		this.enabledMoneyDialog = flag3;
-		this.enabledEnergyDialog = flag2;
+		this.canPlay = canPlay;
+		this.enabledMoneyDialog = moneyDialogEnabled;
+		this.enabledEnergyDialog = energyDialogEnabled;
 		if (Constants.SHOW_ARROW)
 		{
-			this.arrowPlay.SetActive(this.enabled);
+			this.arrowPlay.SetActive(this.canPlay);
 			this.arrowMoney.SetActive(this.enabledMoneyDialog);
 			this.arrowEnergy.SetActive(this.enabledEnergyDialog);
 		}
-		this.textPlay.color = ((!this.enabled) ? this.colorDisabled : this.colorEnabledWhite);
+		this.textPlay.color = ((!this.canPlay) ? this.colorDisabled : this.colorEnabledWhite);
 	}
 	
 	public void OnClickMoney()
@@ -286,7 +286,7 @@ public class DialogLevelDetails : Dialog
 	/// </summary>
 	public void OnClickPlay()
 	{
-		if (this.enabled)
+		if (this.canPlay)
 		{
 			SoundManager.PlayStart();
 			base.CancelInvoke("CheckColors");
