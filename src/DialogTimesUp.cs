@@ -12,7 +12,7 @@ public class DialogTimesUp : Dialog
 
 	public tk2dTextMesh textPlay;
 
-	private bool enabled;
+	private bool canPlay;
 
 	private ControllerGame controller;
 
@@ -47,8 +47,8 @@ public class DialogTimesUp : Dialog
 		OnAfterShow += AfterShow;
 		OnBeforeHide += BeforeHide;
 		// 0.19607843 is 50/255, a dark grey.
-		float num = 0.19607843f;
-		colorEnabledGrey = new Color(num, num, num, 1f);
+		float grey = 0.19607843f;
+		colorEnabledGrey = new Color(grey, grey, grey, 1f);
 		colorEnabledWhite = new Color(1f, 1f, 1f, 1f);
 		colorDisabled = new Color(1f, 0f, 0f, 1f);
 		textTitle.text = Texts.Get(Texts.FAIL_TITLE);
@@ -70,12 +70,12 @@ public class DialogTimesUp : Dialog
 		LevelData level = ExchangeData.level;
 		money = level.requiredMoney;
 		energy = level.requiredEnergy;
-		enabled = true;
+		canPlay = true;
 		enabledEnergyDialog = false;
 		enabledMoneyDialog = false;
 		if (money > PanelMoney.money)
 		{
-			enabled = false;
+			canPlay = false;
 			enabledMoneyDialog = true;
 			textMoneyRequired.color = colorDisabled;
 		}
@@ -87,7 +87,7 @@ public class DialogTimesUp : Dialog
 		// one second after the dialog is shown.
 		if (energy > PanelEnergy.energy)
 		{
-			enabled = false;
+			canPlay = false;
 			enabledEnergyDialog = true;
 			textEnergyRequired.color = colorDisabled;
 		}
@@ -95,7 +95,7 @@ public class DialogTimesUp : Dialog
 		{
 			textEnergyRequired.color = colorEnabledGrey;
 		}
-		textPlay.color = (enabled ? colorEnabledWhite : colorDisabled);
+		textPlay.color = (canPlay ? colorEnabledWhite : colorDisabled);
 		textMoneyRequired.text = "-" + money;
 		textMoneyRequired.Commit();
 		textEnergyRequired.text = "-" + energy;
@@ -120,13 +120,13 @@ public class DialogTimesUp : Dialog
 	/// </summary>
 	public void CheckColors()
 	{
-		bool flag = true;
-		bool flag2 = false;
-		bool flag3 = false;
+		bool playAllowed = true;
+		bool energyDialogEnabled = false;
+		bool moneyDialogEnabled = false;
 		if (money > PanelMoney.money)
 		{
-			flag = false;
-			flag3 = true;
+			playAllowed = false;
+			moneyDialogEnabled = true;
 			textMoneyRequired.color = colorDisabled;
 		}
 		else
@@ -139,18 +139,18 @@ public class DialogTimesUp : Dialog
 		}
 		else if (energy > PanelEnergy.energy)
 		{
-			flag = false;
-			flag2 = true;
+			playAllowed = false;
+			energyDialogEnabled = true;
 			textEnergyRequired.color = colorDisabled;
 		}
 		else
 		{
 			textEnergyRequired.color = colorEnabledGrey;
 		}
-		enabled = flag;
-		enabledMoneyDialog = flag3;
-		enabledEnergyDialog = flag2;
-		textPlay.color = (enabled ? colorEnabledWhite : colorDisabled);
+		canPlay = playAllowed;
+		enabledMoneyDialog = moneyDialogEnabled;
+		enabledEnergyDialog = energyDialogEnabled;
+		textPlay.color = (canPlay ? colorEnabledWhite : colorDisabled);
 	}
 
 	public void OnClickMoney()
@@ -184,7 +184,7 @@ public class DialogTimesUp : Dialog
 	/// </summary>
 	public void ClickPlayAgain()
 	{
-		if (enabled)
+		if (canPlay)
 		{
 			SoundManager.PlayStart();
 			LevelData level = ExchangeData.level;
