@@ -15,7 +15,7 @@ public class DialogUnlock : Dialog
 
 	private Color colorDisabled;
 
-	private bool enabled;
+	private bool canUnlock;
 
 	private int count;
 
@@ -34,8 +34,8 @@ public class DialogUnlock : Dialog
 		this.controller = controller;
 		// Missing keys read as 0, which disables Yes.
 		count = PlayerPrefs.GetInt("store_count_7");
-		enabled = count > 0;
-		textYes.color = ((!enabled) ? colorDisabled : colorEnabled);
+		canUnlock = count > 0;
+		textYes.color = ((!canUnlock) ? colorDisabled : colorEnabled);
 		textCount.text = string.Empty + count;
 		textCount.Commit();
 	}
@@ -56,12 +56,12 @@ public class DialogUnlock : Dialog
 	/// </summary>
 	public void CheckColors()
 	{
-		int @int = PlayerPrefs.GetInt("store_count_7");
-		if (@int != count)
+		int savedCount = PlayerPrefs.GetInt("store_count_7");
+		if (savedCount != count)
 		{
-			count = @int;
-			enabled = count > 0;
-			textYes.color = ((!enabled) ? colorDisabled : colorEnabled);
+			count = savedCount;
+			canUnlock = count > 0;
+			textYes.color = ((!canUnlock) ? colorDisabled : colorEnabled);
 			textCount.text = string.Empty + count;
 			textCount.Commit();
 		}
@@ -69,7 +69,7 @@ public class DialogUnlock : Dialog
 
 	public void OnYes()
 	{
-		if (enabled)
+		if (canUnlock)
 		{
 			// The new count is saved immediately, so the item is spent even before the dialog is
 			// closed.
