@@ -44,23 +44,23 @@ public class DialogSuccess : Dialog
 		textMoneyBonus.Commit();
 		// Stars depend on the fraction of time left. With 100 s, 50 or more gives 5 stars, 40 or
 		// more gives 4, 30 or more gives 3, 20 or more gives 2, and anything less gives 1.
-		float num = (float)time_for_level * 0.5f;
-		float num2 = (float)time_for_level * 0.4f;
-		float num3 = (float)time_for_level * 0.3f;
-		float num4 = (float)time_for_level * 0.2f;
-		if ((float)time >= num)
+		float fiveStarTime = time_for_level * 0.5f;
+		float fourStarTime = time_for_level * 0.4f;
+		float threeStarTime = time_for_level * 0.3f;
+		float twoStarTime = time_for_level * 0.2f;
+		if (time >= fiveStarTime)
 		{
 			starsCount = 5;
 		}
-		else if ((float)time >= num2)
+		else if (time >= fourStarTime)
 		{
 			starsCount = 4;
 		}
-		else if ((float)time >= num3)
+		else if (time >= threeStarTime)
 		{
 			starsCount = 3;
 		}
-		else if ((float)time >= num4)
+		else if (time >= twoStarTime)
 		{
 			starsCount = 2;
 		}
@@ -75,8 +75,8 @@ public class DialogSuccess : Dialog
 		PanelMoney.Change(bonusMoney + extraBonus);
 		PanelExperience.Change(bonusExp);
 		// Despite its name, TOTAL_BONUS adds up experience bonuses.
-		int num5 = PlayerPrefs.GetInt("TOTAL_BONUS", 0);
-		PlayerPrefs.SetInt("TOTAL_BONUS", num5 + bonusExp);
+		int totalBonus = PlayerPrefs.GetInt("TOTAL_BONUS", 0);
+		PlayerPrefs.SetInt("TOTAL_BONUS", totalBonus + bonusExp);
 	}
 
 	public void AfterShow()
@@ -91,24 +91,24 @@ public class DialogSuccess : Dialog
 	/// </summary>
 	public void StarAnime()
 	{
-		float num = 0f;
-		float num2 = 0.4f;
-		Invoke("StarAnime1", num);
+		float firstDelay = 0f;
+		float starInterval = 0.4f;
+		Invoke("StarAnime1", firstDelay);
 		if (starsCount > 1)
 		{
-			Invoke("StarAnime2", num + num2);
+			Invoke("StarAnime2", firstDelay + starInterval);
 		}
 		if (starsCount > 2)
 		{
-			Invoke("StarAnime3", num + num2 * 2f);
+			Invoke("StarAnime3", firstDelay + starInterval * 2f);
 		}
 		if (starsCount > 3)
 		{
-			Invoke("StarAnime4", num + num2 * 3f);
+			Invoke("StarAnime4", firstDelay + starInterval * 3f);
 		}
 		if (starsCount > 4)
 		{
-			Invoke("StarAnime5", num + num2 * 4f);
+			Invoke("StarAnime5", firstDelay + starInterval * 4f);
 		}
 	}
 
