@@ -67,8 +67,8 @@ public class DialogQuestDetails : Dialog
 		Bounds untrimmedBounds = spriteObject.GetUntrimmedBounds();
 		// Fits the object into a 120x120 box without ever enlarging it. For example, 240x60 gives
 		// min(0.5, 2, 1) = 0.5.
-		float num = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
-		spriteObject.scale = new Vector3(num, num, num);
+		float fitScale = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
+		spriteObject.scale = new Vector3(fitScale, fitScale, fitScale);
 		textExp.text = "+" + GeneratorExp.GetExp(quest);
 		textMoney.text = "+" + quest.money;
 		textExp.Commit();
