@@ -34,9 +34,9 @@ public class DialogMoney : Dialog
 	private bool enabledFree;
 	
 	/// <summary>
-	/// Despite its name, this is January 1 of the current year.
+	/// January 1 of the current year.
 	/// </summary>
-	private static readonly DateTime Jan1st1970 = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+	private static readonly DateTime Jan1stThisYear = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 	
 	private tk2dSprite spriteWindow;
 	
@@ -134,26 +134,26 @@ public class DialogMoney : Dialog
 			this.IAPPanel.SetActive(false);
 			this.FreePanel.SetActive(true);
 			// A negative stored total is reset to zero before it is used.
-			int num = PlayerPrefs.GetInt("TOTAL_BONUS", 0);
-			if (num < 0)
+			int totalBonus = PlayerPrefs.GetInt("TOTAL_BONUS", 0);
+			if (totalBonus < 0)
 			{
 				PlayerPrefs.SetInt("TOTAL_BONUS", 0);
-				num = 0;
+				totalBonus = 0;
 			}
 			// Defaulting to today means the first visit earns nothing. Each later visit on a
 			// different day adds 1000 once, because today is saved straight away; the 1000 is
 			// saved with it, so it waits in the bank until collected.
-			int @int = PlayerPrefs.GetInt("money_day", DateTime.Now.DayOfYear);
+			int lastMoneyDay = PlayerPrefs.GetInt("money_day", DateTime.Now.DayOfYear);
 			PlayerPrefs.SetInt("money_day", DateTime.Now.DayOfYear);
 			int dayOfYear = DateTime.Now.DayOfYear;
-			if (dayOfYear != @int)
+			if (dayOfYear != lastMoneyDay)
 			{
-				num += 1000;
-				PlayerPrefs.SetInt("TOTAL_BONUS", num);
+				totalBonus += 1000;
+				PlayerPrefs.SetInt("TOTAL_BONUS", totalBonus);
 			}
-			this.bonusCount = num;
-			this.buttonCollect.SetActive(num > 0);
-			this.textCollected.text = PanelMoney.Format(num);
+			this.bonusCount = totalBonus;
+			this.buttonCollect.SetActive(totalBonus > 0);
+			this.textCollected.text = PanelMoney.Format(totalBonus);
 			this.textCollected.Commit();
 		}
 	}
