@@ -87,9 +87,9 @@ public class DialogMarket : Dialog
 	/// Reloads the count for one slot, 1 to 6. Any other value changes nothing. Slots with a count
 	/// of 0 are greyed out.
 	/// </summary>
-	public void Prepare(int i)
+	public void Prepare(int itemNo)
 	{
-		if (i == 1)
+		if (itemNo == 1)
 		{
 			// The defaults are the starting stock before any save exists: 3 of item 1, 10 of item
 			// 4, 1 each of items 5 and 6, and none of items 2 and 3.
@@ -98,21 +98,21 @@ public class DialogMarket : Dialog
 			this.text1.text = string.Empty + this.count1;
 			this.text1.Commit();
 		}
-		if (i == 2)
+		if (itemNo == 2)
 		{
 			this.count2 = PlayerPrefs.GetInt("store_count_2", 0);
 			this.sprite2.color = ((this.count2 != 0) ? this.colorEnabled : this.colorDisabled);
 			this.text2.text = string.Empty + this.count2;
 			this.text2.Commit();
 		}
-		if (i == 3)
+		if (itemNo == 3)
 		{
 			this.count3 = PlayerPrefs.GetInt("store_count_3", 0);
 			this.sprite3.color = ((this.count3 != 0) ? this.colorEnabled : this.colorDisabled);
 			this.text3.text = string.Empty + this.count3;
 			this.text3.Commit();
 		}
-		if (i == 4)
+		if (itemNo == 4)
 		{
 			this.count4 = PlayerPrefs.GetInt("store_count_4", 10);
 			this.sprite4.color = ((this.count4 != 0) ? this.colorEnabled : this.colorDisabled);
@@ -121,14 +121,14 @@ public class DialogMarket : Dialog
 			this.text4.text = string.Empty + this.count4;
 			this.text4.Commit();
 		}
-		if (i == 5)
+		if (itemNo == 5)
 		{
 			this.count5 = PlayerPrefs.GetInt("store_count_5", 1);
 			this.sprite5.color = ((this.count5 != 0) ? this.colorEnabled : this.colorDisabled);
 			this.text5.text = string.Empty + this.count5;
 			this.text5.Commit();
 		}
-		if (i == 6)
+		if (itemNo == 6)
 		{
 			this.count6 = PlayerPrefs.GetInt("store_count_6", 1);
 			this.sprite6.color = ((this.count6 != 0) ? this.colorEnabled : this.colorDisabled);
