@@ -102,8 +102,7 @@ public class DialogMarketDetail : Dialog
 	
 	public static string Format(int count)
 	{
-		string text = string.Empty;
-		return text;
+		return string.Empty;
 	}
 	
 	public void Prepare(DialogMarket dialogMarket, int itemNo, int count)
