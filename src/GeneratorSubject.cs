@@ -36,13 +36,12 @@ public class GeneratorSubject : MonoBehaviour
             // Only levels 1 to 25 are in the table; any other level leaves subjects null, and the
             // loop below then throws.
             levels.TryGetValue(level, out subjects);
-            int current = 0;
             // The first item in list order that has not been found yet is returned, so items come
             // up one at a time in order.
             for (int i = 0; i < subjects.Length; i++)
             {
-                bool isFinded = PlayerPrefs.GetInt("subject_finded_" + level + "_" + subjects[i], 0) == 1;
-                if (!isFinded)
+                bool isFound = PlayerPrefs.GetInt("subject_finded_" + level + "_" + subjects[i], 0) == 1;
+                if (!isFound)
                 {
                     return subjects[i];
                 }
