@@ -21,7 +21,7 @@ public class GeneratorFace : MonoBehaviour
         if (faces == null)
         {
             faces = new List<int>();
-            for (int i = 1; i <= 11; i++)
+            for (int i = 1; i <= Constants.FACES; i++)
                 faces.Add(i);
             Shuffle(faces);
         }
@@ -42,7 +42,7 @@ public class GeneratorFace : MonoBehaviour
         current_face++;
         // After all 11 faces have been handed out, go back to the start with a fresh shuffle, so
         // no face repeats within one pass.
-        if (current_face > 11)
+        if (current_face > Constants.FACES)
         {
             current_face = 1;
             Shuffle(faces);
