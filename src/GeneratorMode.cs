@@ -17,7 +17,7 @@ public class GeneratorMode : MonoBehaviour
     //--------------------------------------
     void Awake()
     {
-        for (int i = 1; i <= 21; i++)
+        for (int i = 1; i <= Constants.LEVELS; i++)
         {
             // A status of true means the level has gone through its fixed mode sequence and now
             // draws modes at random.
@@ -88,7 +88,7 @@ public class GeneratorMode : MonoBehaviour
     void OnDestroy() { Save(); }
     public void Save()
     {
-        for (int i = 1; i <= 21; i++)
+        for (int i = 1; i <= Constants.LEVELS; i++)
         {
             // The stored mode of a level that has gone random is left untouched.
             PlayerPrefs.SetInt("CURRENT_LEVEL_STATUS_" + i, current_level_status[i] ? 1 : 0);
