@@ -37,18 +37,18 @@ public class ConnectBallSprite : MonoBehaviour
 		Vector3 scaleXY_mul = new Vector3(1, 1, 1);
 		float screenWidth = Screen.width;
 		float screenHeight = Screen.height;
-		const float MAIN_WIDTH = GAME_WIDTH / GAME_HEIGHT;
+		const float GAME_ASPECT = GAME_WIDTH / GAME_HEIGHT;
 		float screenAspect = screenWidth / screenHeight;
 		// Only screens narrower than 2048:1200 squash Y. For example, 1024x768 gives
 		// 1024*1200/2048 = 600, so mulY = 600/768 ≈ 0.78.
-		if(screenAspect < MAIN_WIDTH)
+		if(screenAspect < GAME_ASPECT)
 		{
 			float screenHeightByMainWidth = screenWidth * GAME_HEIGHT / GAME_WIDTH;
 			float mulY = screenHeightByMainWidth / screenHeight;
 			scaleXY_mul = new Vector3(1, mulY, 1);
 		}
 		
-		scale = (TweenScale) gameObject.AddComponent<TweenScale>();
+		scale = gameObject.AddComponent<TweenScale>();
 		scale.from = new Vector3(0.25f, 0.25f, 0.25f);
 		scale.to = new Vector3(scaleXY_mul.x - 0.05f, scaleXY_mul.y - 0.05f, 0.95f);
 		scale.duration = 0.25f + RND.Range(1, 10) * 0.1f;
