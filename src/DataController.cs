@@ -24,17 +24,17 @@ public class DataController : MonoBehaviour
 		{
 			comp 				= new Dictionary<string, Indexer>();
 			System.IO.StringReader reader = new System.IO.StringReader(assetCompare.text);
-        	string s 			= reader.ReadLine();		
+        	string line 			= reader.ReadLine();		
 
-			while (s != null)
+			while (line != null)
 			{
 				// Every line, blank ones included, needs four space-separated fields. Fewer fields
 				// or a non-number throws, and a repeated name throws from Dictionary.Add.
-				string[] ss		= s.Split(' ');
-				if (ss != null)
-					comp.Add(ss[0], new Indexer(Convert.ToInt16(ss[1]), Convert.ToInt16(ss[2]), Convert.ToInt16(ss[3])));
+				string[] fields		= line.Split(' ');
+				if (fields != null)
+					comp.Add(fields[0], new Indexer(Convert.ToInt16(fields[1]), Convert.ToInt16(fields[2]), Convert.ToInt16(fields[3])));
 				
-				s				= reader.ReadLine();
+				line				= reader.ReadLine();
 			}
 		}
 	}
@@ -72,19 +72,19 @@ public class DataController : MonoBehaviour
 	{
 		if (assetCompare != null)
 		{
-			Indexer i 					= null;			
-			if (!comp.TryGetValue(name, out i))
+			Indexer indexer 					= null;			
+			if (!comp.TryGetValue(name, out indexer))
 				return;
 
-			int index 					= i.indexes[this.index - 1];
+			int layer 					= indexer.indexes[this.index - 1];
 			// A name not listed, or a stored value outside 0 to 3, leaves the sprite unchanged.
-			if (index == 0)
+			if (layer == 0)
 				sprite.SetSprite(dataOriginal	, name);
-			else if (index == 1)
+			else if (layer == 1)
 				sprite.SetSprite(dataLayer1		, name);
-			else if (index == 2)
+			else if (layer == 2)
 				sprite.SetSprite(dataLayer2		, name);
-			else if (index == 3)
+			else if (layer == 3)
 				sprite.SetSprite(dataLayer3		, name);
 		} else
 		{
