@@ -10,13 +10,13 @@ public class Analitics : MonoBehaviour
 	public static string APP_LAUNCHES	= "APP_LAUNCHES";
 	
 	private static Analitics _instance;
-	private static int instace_count = 0;
+	private static int instance_count = 0;
 
 	void Awake()
 	{		
 		// Duplicates are counted too. Their destruction also runs OnDisable, so the count stays
 		// balanced and the session ends only when the last copy is disabled.
-		instace_count++;
+		instance_count++;
 		
 		if (_instance)
 		{
@@ -42,9 +42,9 @@ public class Analitics : MonoBehaviour
 	
 	void OnDisable()
 	{
-		instace_count--;
+		instance_count--;
 		
-		if (instace_count == 0)
+		if (instance_count == 0)
 			OnEndSession();
 	}
 
