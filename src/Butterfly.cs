@@ -3,7 +3,7 @@ using UnityEngine;
 public class Butterfly : MonoBehaviour
 {
     private tk2dSprite sprite;
-    private TweenPosition trans;
+    private TweenPosition tween;
 
     private float z;
     private Vector3 pos;
@@ -15,16 +15,16 @@ public class Butterfly : MonoBehaviour
         // A negative depth between about 1 and 4, kept for every leg.
         z = -RND.Range(10, 40) / 10f;
 
-        trans = gameObject.AddComponent<TweenPosition>();
-        trans.from = pos;
-        trans.to = new Vector3(pos.x + RND.Range(-100, 100), pos.y + RND.Range(-50, 50), z);
+        tween = gameObject.AddComponent<TweenPosition>();
+        tween.from = pos;
+        tween.to = new Vector3(pos.x + RND.Range(-100, 100), pos.y + RND.Range(-50, 50), z);
         // Duration scales with distance, so speed stays constant: 150 units at speed 150 take 1
         // second.
-        trans.duration = Vector3.Distance(trans.from, trans.to) / speed;
-        trans.method = UITweener.Method.EaseInOut;
-        trans.callWhenFinished = "OnFinish";
-        trans.eventReceiver = gameObject;
-        trans.Play(true);
+        tween.duration = Vector3.Distance(tween.from, tween.to) / speed;
+        tween.method = UITweener.Method.EaseInOut;
+        tween.callWhenFinished = "OnFinish";
+        tween.eventReceiver = gameObject;
+        tween.Play(true);
     }
 
     void OnFinish()
@@ -35,12 +35,12 @@ public class Butterfly : MonoBehaviour
 
     public void Replay()
     {
-        trans.Reset();
+        tween.Reset();
         // Each leg starts where the last ended, but targets stay within the box around the
         // original position.
-        trans.from = transform.localPosition;
-        trans.to = new Vector3(pos.x + RND.Range(-100, 100), pos.y + RND.Range(-50, 50), z);
-        trans.duration = Vector3.Distance(trans.from, trans.to) / speed;
-        trans.Play(true);
+        tween.from = transform.localPosition;
+        tween.to = new Vector3(pos.x + RND.Range(-100, 100), pos.y + RND.Range(-50, 50), z);
+        tween.duration = Vector3.Distance(tween.from, tween.to) / speed;
+        tween.Play(true);
     }
 }
