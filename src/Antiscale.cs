@@ -3,7 +3,7 @@ using UnityEngine;
 public class Antiscale : MonoBehaviour
 {
 	public bool isTk2dSprite;
-	private Vector3 multy;
+	private Vector3 stretchedScale;
 	
 	void Start ()
 	{
@@ -17,12 +17,12 @@ public class Antiscale : MonoBehaviour
 			tk2dSprite spr 			= GetComponent<tk2dSprite>();
 			// Only x is stretched, by long/short*600/1024. A 1280x800 screen gives
 			// 1280*600/(800*1024) = 0.9375; a 1024x600 screen gives 1.
-			multy 					= new Vector3((max * 600f) / (min * 1024f) * spr.scale.x, spr.scale.y, spr.scale.z);
-			spr.scale 				= multy;	
+			stretchedScale 					= new Vector3((max * 600f) / (min * 1024f) * spr.scale.x, spr.scale.y, spr.scale.z);
+			spr.scale 				= stretchedScale;	
 		} else
 		{
-			multy 					= new Vector3((max * 600f) / (min * 1024f) * v.x, v.y, v.z);
-			transform.localScale	= multy;
+			stretchedScale 					= new Vector3((max * 600f) / (min * 1024f) * v.x, v.y, v.z);
+			transform.localScale	= stretchedScale;
 		}
 	}
 }
