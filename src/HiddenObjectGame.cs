@@ -94,15 +94,15 @@ public class HiddenObjectGame
 	/// </summary>
 	public static void Shuffle()
 	{
-		int seconds 	= RND.Range(1, 10000);
-		System.Random r = new System.Random(seconds);
+		int seed 	= RND.Range(1, 10000);
+		System.Random random = new System.Random(seed);
 		
 		int n 			= newGames.Count;
 		
 		while (n > 1) 
 		{
 		    n--;
-		    int k = r.Next(n + 1);
+		    int k = random.Next(n + 1);
 		    HiddenObjectGame value 	= newGames[k];
 		    newGames[k] 			= newGames[n];
 		    newGames[n] 			= value;
