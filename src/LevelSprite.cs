@@ -24,7 +24,7 @@ public class LevelSprite : MonoBehaviour
 
     public Quest quest;
     public int side;
-    bool enabled;
+    bool unlocked;
 
     Rect rect;
 
@@ -32,13 +32,13 @@ public class LevelSprite : MonoBehaviour
     {
         // Read in Awake so SetQuest below already knows whether to show the mode corner or the
         // locked shadow.
-        enabled = PlayerPrefs.GetInt("level_no_" + levelNo, 0) == 1;
+        unlocked = PlayerPrefs.GetInt("level_no_" + levelNo, 0) == 1;
         // Hit box is 286 by 189 centred on the local position, captured once here; moving the tile
         // later does not move the hit box.
         rect = new Rect(transform.localPosition.x - 143, transform.localPosition.y - 94, 286, 189);
         
         if (levelNo == 1)
-            enabled = true;
+            unlocked = true;
         SetQuest(null);
     }
 
@@ -167,7 +167,7 @@ public class LevelSprite : MonoBehaviour
             RNDSide();
         }
 
-        if (enabled)
+        if (unlocked)
         {
             if (side == 1)
             {
@@ -239,7 +239,7 @@ public class LevelSprite : MonoBehaviour
         if (controller == null)
             return;
         
-        if (enabled)
+        if (unlocked)
             controller.OnLevelClick(this);
         else
             controller.OnLockedLevelClick(this);
@@ -251,7 +251,7 @@ public class LevelSprite : MonoBehaviour
     /// </summary>
     public void Unlock()
     {
-        enabled = true;
+        unlocked = true;
         PlayerPrefs.SetInt("level_no_" + levelNo, 1);
         Init();
 
