@@ -107,9 +107,9 @@ public class LightsSprite : MonoBehaviour
                 roundMode = true;
 
                 // bomb
-                GameObject bombA = (GameObject)Instantiate(bombPrefab);
-                bombA.transform.parent = ho.gameObject.transform;
-                bombA.transform.localPosition = new Vector3(0, 0, -150);
+                GameObject bomb = (GameObject)Instantiate(bombPrefab);
+                bomb.transform.parent = ho.gameObject.transform;
+                bomb.transform.localPosition = new Vector3(0, 0, -150);
 
                 ho.Hint1();
             }
@@ -141,13 +141,12 @@ public class LightsSprite : MonoBehaviour
         p0 = trans.localPosition;
         p3 = ho.transform.localPosition;
         p3.z = p0.z;
-        float posX = (p0.x + p3.x) / 2;
-        float posY = (p0.y + p3.y) / 2;
+        float midY = (p0.y + p3.y) / 2;
         
         // Both control points sit at mid height, giving a curve that leaves vertically and arrives
         // vertically.
-        p1 = new Vector3(p0.x, posY, p0.z);
-        p2 = new Vector3(p3.x, posY, p3.z);
+        p1 = new Vector3(p0.x, midY, p0.z);
+        p2 = new Vector3(p3.x, midY, p3.z);
         speed = 1f;
         roundMode = false;
 
@@ -163,15 +162,15 @@ public class LightsSprite : MonoBehaviour
     /// </summary>
     Vector3 CalculateBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2, Vector3 p3)
     {
-        float t2 = 1.0f - t;
+        float u = 1.0f - t;
         float tt = t * t;
-        float uu = t2 * t2;
-        float uuu = uu * t2;
+        float uu = u * u;
+        float uuu = uu * u;
         float ttt = tt * t;
 
         Vector3 p = uuu * p0;
         p += 3 * uu * t * p1;
-        p += 3 * t2 * tt * p2;
+        p += 3 * u * tt * p2;
         p += ttt * p3;
         return p;
     }
@@ -206,9 +205,9 @@ public class LightsSprite : MonoBehaviour
             speed = 250;
             roundMode = true;
 
-            GameObject bombA = (GameObject)Instantiate(bombPrefab);
-            bombA.transform.parent = ho.gameObject.transform;
-            bombA.transform.localPosition = new Vector3(0, 0, -150);
+            GameObject bomb = (GameObject)Instantiate(bombPrefab);
+            bomb.transform.parent = ho.gameObject.transform;
+            bomb.transform.localPosition = new Vector3(0, 0, -150);
 
             ho.Hint1();
 
