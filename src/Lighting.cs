@@ -21,19 +21,19 @@ public class Lighting : MonoBehaviour
 
 	public void Create()
 	{
-        GameObject obj = (GameObject) Instantiate(LightPrefab);
-		obj.transform.parent=this.transform;
+        GameObject flash = (GameObject) Instantiate(LightPrefab);
+		flash.transform.parent=this.transform;
         // Random tilt within ±15 degrees.
-        obj.transform.eulerAngles=new Vector3(0, 0, -15 + Random.value * 30);
+        flash.transform.eulerAngles=new Vector3(0, 0, -15 + Random.value * 30);
 
         // The span is made positive but always added to fromX, so fromX must be the lower bound.
         // The same holds for fromY.
         float x = fromX + Random.value * Mathf.Abs(fromX - toX);
         float y = fromY + Random.value * Mathf.Abs(toY- fromY);
 
-        obj.transform.localPosition = new Vector3(x, y, -10);
+        flash.transform.localPosition = new Vector3(x, y, -10);
 
         // Each flash removes itself after 5 seconds.
-        Destroy(obj, 5);
+        Destroy(flash, 5);
 	}
 }
