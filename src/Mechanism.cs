@@ -12,7 +12,7 @@ public class Mechanism : MonoBehaviour
     {
         // Overwrites the inspector Speed with a magnitude from about 10 to 30 multiplied by
         // RND.Sign().
-        Speed = (float)(RND.Range(10, 30))*RND.Sign();
+        Speed = RND.Range(10, 30)*RND.Sign();
         rotatorAngle = new Vector3(0, 0, 0);
         trans = transform;
     }
