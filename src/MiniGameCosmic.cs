@@ -74,23 +74,23 @@ public class MiniGameCosmic : MonoBehaviour
 
 	private void CreateBox(int row, int column)
 	{
-		GameObject gameObject = (GameObject)Object.Instantiate(boxPrefab);
-		gameObject.transform.parent = parent;
+		GameObject boxObject = (GameObject)Object.Instantiate(boxPrefab);
+		boxObject.transform.parent = parent;
 		// Centres the grid on the parent. With dx = 10 and width 70, column 1 sits at x = -30 and
 		// column 7 at x = 30.
-		gameObject.transform.localPosition = new Vector3((0f - this.width) / 2f + (float)column * this.dx - this.dx / 2f, this.height / 2f + this.dy / 2f - (float)row * this.dy, -1f);
-		CosmicBox component = gameObject.GetComponent<CosmicBox>();
-		component.Init(this, row, column);
-		boxes[row, column] = component;
-		GameObject gameObject2 = (GameObject)Object.Instantiate(candyPrefab);
-		gameObject2.transform.parent = parent;
-		CandySprite component2 = gameObject2.GetComponent<CandySprite>();
+		boxObject.transform.localPosition = new Vector3((0f - this.width) / 2f + column * this.dx - this.dx / 2f, this.height / 2f + this.dy / 2f - row * this.dy, -1f);
+		CosmicBox box = boxObject.GetComponent<CosmicBox>();
+		box.Init(this, row, column);
+		boxes[row, column] = box;
+		GameObject candyObject = (GameObject)Object.Instantiate(candyPrefab);
+		candyObject.transform.parent = parent;
+		CandySprite candy = candyObject.GetComponent<CandySprite>();
 		// Picks a random candy type through RND.Range(1, 5).
-		component2.Init(RND.Range(1, 5));
-		component2.UpdatePosition(component.transform.localPosition);
+		candy.Init(RND.Range(1, 5));
+		candy.UpdatePosition(box.transform.localPosition);
 		// Only the box's candy reference changes when candies are swapped. The candy sprites are
 		// not moved.
-		component.SetCandy(component2);
+		box.SetCandy(candy);
 	}
 
 	private void UnSelectAll()
@@ -135,22 +135,22 @@ public class MiniGameCosmic : MonoBehaviour
 	{
 		if (box1.Distance(box2) == 1)
 		{
-			CandySprite candy = box1.GetCandy();
+			CandySprite candy1 = box1.GetCandy();
 			CandySprite candy2 = box2.GetCandy();
 			box1.SetCandy(candy2);
-			box2.SetCandy(candy);
-			int num = 0;
+			box2.SetCandy(candy1);
+			int matches = 0;
 			if (Check(box1))
 			{
-				num++;
+				matches++;
 			}
 			if (Check(box2))
 			{
-				num++;
+				matches++;
 			}
-			if (num == 0)
+			if (matches == 0)
 			{
-				box1.SetCandy(candy);
+				box1.SetCandy(candy1);
 				box2.SetCandy(candy2);
 			}
 		}
