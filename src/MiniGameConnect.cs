@@ -87,14 +87,14 @@ public class MiniGameConnect : MonoBehaviour
                 if (newball == null)
                 {
                     SoundManager.PlayTouch();
-                    GameObject obj1 = (GameObject)Instantiate(ballSmallPrefab);
-                    obj1.transform.parent = parent;
-                    obj1.transform.localPosition = new Vector3
+                    GameObject ballObject = (GameObject)Instantiate(ballSmallPrefab);
+                    ballObject.transform.parent = parent;
+                    ballObject.transform.localPosition = new Vector3
                     { 
                         x = newpair.x1 * 80.0f * mult - size.x / 2 + 75,
                         y = size.y / 2 - newpair.y1 * 80.0f * mult - 75, z = -2
                     };
-                    newball = obj1.GetComponent<ConnectBallSprite>();
+                    newball = ballObject.GetComponent<ConnectBallSprite>();
                     GameObject conn = (GameObject)Instantiate(connectPrefab);
                     conn.transform.parent = parent;
                     // The position is set in grid space first, then the connector is reparented.
@@ -138,14 +138,14 @@ public class MiniGameConnect : MonoBehaviour
                     }
                     SoundManager.PlayTouch();
                     newball.way.Clear();
-                    GameObject obj1 = (GameObject)Instantiate(ballSmallPrefab);
-                    obj1.transform.parent = parent;
-                    obj1.transform.localPosition = new Vector3
+                    GameObject ballObject = (GameObject)Instantiate(ballSmallPrefab);
+                    ballObject.transform.parent = parent;
+                    ballObject.transform.localPosition = new Vector3
                     {
                         x = newpair.x1 * 80.0f * mult - size.x / 2 + 75,
                         y = size.y / 2 - newpair.y1 * 80.0f * mult - 75, z = -2
                     };
-                    newball = obj1.GetComponent<ConnectBallSprite>();
+                    newball = ballObject.GetComponent<ConnectBallSprite>();
                     GameObject conn = (GameObject)Instantiate(connectPrefab);
                     conn.transform.parent = parent;
                     conn.transform.localPosition = Center(newpair, pair);
@@ -278,25 +278,25 @@ public class MiniGameConnect : MonoBehaviour
         {
             ways[i] = new ConnectPath(i, this);
             var pair = level.pairs[i];
-            GameObject obj1 = (GameObject)Instantiate(ballPrefab);
-            obj1.transform.parent = parent;
-            obj1.transform.localPosition = new Vector3
+            GameObject ballObject1 = (GameObject)Instantiate(ballPrefab);
+            ballObject1.transform.parent = parent;
+            ballObject1.transform.localPosition = new Vector3
             {
                 x = pair.x1 * 80.0f * mult - size.x / 2 + 75,
                 y = size.y / 2 - pair.y1 * 80.0f * mult - 75, z = -5
             };
-            var ball1 = obj1.GetComponent<ConnectBallSprite>();
+            var ball1 = ballObject1.GetComponent<ConnectBallSprite>();
             ball1.InitAsMain(i, new ConnectPair(pair.x1, pair.y1));
             balls[pair.x1, pair.y1] = ball1;
 
-            GameObject obj2 = (GameObject)Instantiate(ballPrefab);
-            obj2.transform.parent = parent;
-            obj2.transform.localPosition = new Vector3
+            GameObject ballObject2 = (GameObject)Instantiate(ballPrefab);
+            ballObject2.transform.parent = parent;
+            ballObject2.transform.localPosition = new Vector3
             {
                 x = pair.x2 * 80.0f * mult - size.x / 2 + 75,
                 y = size.y / 2 - pair.y2 * 80.0f * mult - 75, z = -5
             };
-            var ball2 = obj2.GetComponent<ConnectBallSprite>();
+            var ball2 = ballObject2.GetComponent<ConnectBallSprite>();
             ball2.InitAsMain(i, new ConnectPair(pair.x2, pair.y2));
             balls[pair.x2, pair.y2] = ball2;
 
