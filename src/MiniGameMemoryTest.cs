@@ -143,25 +143,25 @@ public class MiniGameMemoryTest : MonoBehaviour
     private bool isFinished;
 
     /// <summary>
-    /// list is never shuffled, so card j always pairs with card j + 10. Only the pictures are
+    /// cardOrder is never shuffled, so card j always pairs with card j + 10. Only the pictures are
     /// random.
     /// </summary>
-    List<int> list;
-    List<int> img;
+    List<int> cardOrder;
+    List<int> pictures;
 
     void Awake()
     {
-        list = new List<int>();
+        cardOrder = new List<int>();
         for (int i = 0; i < 20; ++i)
         {
-            list.Add(i);
+            cardOrder.Add(i);
         }
 
-        img = new List<int>();
+        pictures = new List<int>();
         // 24 picture numbers, of which the first 10 after shuffling are used each game.
         for(int i=1; i <= 24; ++i)
         {
-            img.Add(i);
+            pictures.Add(i);
         }
 
     }
@@ -172,13 +172,13 @@ public class MiniGameMemoryTest : MonoBehaviour
 
         completed_count = 0;
 
-        Shuffle(img, RND.Range(1, 1000));
+        Shuffle(pictures, RND.Range(1, 1000));
 
         for (int j = 0; j < 10; ++j)
         {
-            MemorySprite card1 = cards[list[j]];
+            MemorySprite card1 = cards[cardOrder[j]];
             // cards must contain at least 20 entries.
-            MemorySprite card2 = cards[list[j + 10]];
+            MemorySprite card2 = cards[cardOrder[j + 10]];
 
             card1.Init(this);
             card2.Init(this);
@@ -187,10 +187,10 @@ public class MiniGameMemoryTest : MonoBehaviour
             card2.index = j;
 
             // Zero-pads to two digits, so picture 7 becomes "07" and picture 12 stays "12".
-            string name =  img[j] > 9 ?  "" + img[j] : "0" + img[j] ;
+            string spriteName =  pictures[j] > 9 ?  "" + pictures[j] : "0" + pictures[j] ;
 
-            card1.SetSprite(name);
-            card2.SetSprite(name);
+            card1.SetSprite(spriteName);
+            card2.SetSprite(spriteName);
         }
     }
 
