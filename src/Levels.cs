@@ -403,11 +403,11 @@ using UnityEngine;
             /// </summary>
             public ConnectPair(string str)
             {
-                string[] strs = str.Split(' ');
-                this.x1 = Convert.ToUInt16(strs[0]);
-                this.y1 = Convert.ToUInt16(strs[1]);
-                this.x2 = Convert.ToUInt16(strs[2]);
-                this.y2 = Convert.ToUInt16(strs[3]);
+                string[] values = str.Split(' ');
+                this.x1 = Convert.ToUInt16(values[0]);
+                this.y1 = Convert.ToUInt16(values[1]);
+                this.x2 = Convert.ToUInt16(values[2]);
+                this.y2 = Convert.ToUInt16(values[3]);
                 
             }
 
