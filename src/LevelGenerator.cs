@@ -40,22 +40,22 @@ public class LevelGenerator : MonoBehaviour
 				string stext		= sr_text.ReadLine();
 				
 				// Map tokens 1 to 4 are pasted into the source as written; token 0 is ignored.
-				string[] first		= smap.Split(' ');
-				string[] second		= stext.Split(' ');
+				string[] map_tokens	= smap.Split(' ');
+				string[] text_words	= stext.Split(' ');
 				
 				// Drops the first word of the text line and rejoins the rest with single spaces,
 				// so "7 red apple" becomes "red apple". A one-word line is kept whole. Quotes and
 				// backslashes are escaped for the string literal.
 				stext				= string.Empty;
-				for (int j = 1; j < second.Length - 1; ++j)
-					stext			+= second[j] + " ";							
-				stext				+= second[second.Length - 1];
+				for (int j = 1; j < text_words.Length - 1; ++j)
+					stext			+= text_words[j] + " ";							
+				stext				+= text_words[text_words.Length - 1];
 				
 				string line			= "\t\titems[" + i + "] = new Item (" + 
-										first[1] + ", " + 
-										first[2] + ", " + 
-										first[3] + "f, " +
-										first[4] + ", \"" +
+										map_tokens[1] + ", " + 
+										map_tokens[2] + ", " + 
+										map_tokens[3] + "f, " +
+										map_tokens[4] + ", \"" +
 										 stext.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\");";
 				sw.WriteLine(line);
 			}
