@@ -29,9 +29,9 @@ public class MagnetoSprite : MonoBehaviour
     /// <summary>
     /// Clears the target when that object goes away so Update picks the next hint.
     /// </summary>
-    public static void Reset(Transform go)
+    public static void Reset(Transform removed)
     {
-        if (instance != null && instance.target == go)
+        if (instance != null && instance.target == removed)
             instance.target = null;
     }
 
