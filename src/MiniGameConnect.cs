@@ -25,7 +25,7 @@ public class MiniGameConnect : MonoBehaviour
     private ConnectBallSprite[,] balls = new ConnectBallSprite[7, 7];
 
     /// <summary>
-    /// Cell pitch is 80 * 1.45 = 116 units. Placement, Center and Adept must all share this value,
+    /// Cell pitch is 80 * 1.45 = 116 units. Placement, Center and ToCell must all share this value,
     /// or balls will drift away from the cells touches resolve to.
     /// </summary>
     private float mult = 1.45f;
@@ -309,7 +309,7 @@ public class MiniGameConnect : MonoBehaviour
     /// upward. For example, an adjusted point of (300, 300) gives column (int)(300 / 116) = 2 and
     /// row (int)(7 - 2.59) = 4.
     /// </summary>
-    private Vector2 Adept(Vector3 position)
+    private Vector2 ToCell(Vector3 position)
     {
         position.x = -20 + position.x - (2048 - size.x) / 2;
         position.y = -60 + position.y - (1200 - size.y) / 2;
@@ -323,16 +323,16 @@ public class MiniGameConnect : MonoBehaviour
 
     private void OnTouchDown(Vector3 position)
     {
-        StartPath(Adept(position));
+        StartPath(ToCell(position));
     }
 
     private void OnTouchMove(Vector3 position)
     {
-        GoPath(Adept(position));
+        GoPath(ToCell(position));
     }
 
     private void OnTouchUp(Vector3 position)
     {
-        FinishPath(Adept(position));
+        FinishPath(ToCell(position));
     }
 }

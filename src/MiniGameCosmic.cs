@@ -37,7 +37,7 @@ public class MiniGameCosmic : MonoBehaviour
 	{
 	}
 
-	private Vector2 Adept(Vector3 position)
+	private Vector2 ToCell(Vector3 position)
 	{
 		return Vector2.zero;
 	}
