@@ -139,8 +139,6 @@ public class PanelEnergy : MonoBehaviour
                 int minutes = 0;
                 int secondes = 0;
 
-                int lll = 0;
-
                 int start_second = second + minute * 60 + hour * 3600;
                 int end_second = second_now + minute_now * 60 + hour_now * 3600;
 
@@ -165,20 +163,20 @@ public class PanelEnergy : MonoBehaviour
                 }
                 else
                 {
-                    int n = Mathf.Max(0, delta_second / CYCLE);
+                    int cycles = Mathf.Max(0, delta_second / CYCLE);
                     // Only two or more whole cycles are credited in bulk; a single cycle is left
                     // for the countdown to finish.
-                    if (n > 1)
+                    if (cycles > 1)
                     {
                         time = CYCLE;
-                        if (energy + n > total_energy)
+                        if (energy + cycles > total_energy)
                         {
                             // Caps the bulk credit so energy never goes past total_energy.
                             Change(total_energy - energy); 
                         }
                         else
                         {
-                            Change(n);
+                            Change(cycles);
                         }
                     }
                     else
