@@ -34,9 +34,9 @@ public class Settings : MonoBehaviour {
 	public static int GAME_MODE = 1;
 
 	/// <summary>
-	/// Despite the name, the epoch is 2013-01-01 UTC, so stored times are seconds since then.
+	/// The epoch is 2013-01-01 UTC, so stored times are seconds since then.
 	/// </summary>
-	private static readonly DateTime Jan1st1970 = new DateTime(2013, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+	private static readonly DateTime Jan1st2013 = new DateTime(2013, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 	
 	public static int GetLastPlayedDay() {
 		return PlayerPrefs.GetInt(LAST_DAY_PLAYED, -1);
@@ -85,12 +85,12 @@ public class Settings : MonoBehaviour {
 	/// A double, as a float would step by tens of seconds at this size.
 	/// </summary>
 	public static double CurrentSystemTime() {
-		var span = (DateTime.UtcNow - Jan1st1970);
+		var span = (DateTime.UtcNow - Jan1st2013);
 		return span.TotalSeconds;
 	}
 	
 	public static double CurrentSystemTimeMilliseconds() {
-		var span = (DateTime.UtcNow - Jan1st1970);
+		var span = (DateTime.UtcNow - Jan1st2013);
 		return span.TotalMilliseconds;
 	}
 	
