@@ -62,13 +62,12 @@ public class Settings : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Formats "HH:MM:SS" counting down to the end of the current hour; the days argument is used
-	/// as the hour count. Example: days=3 at 10:15:20 gives "03:44:39".
+	/// Formats "HH:MM:SS" counting down to the end of the current hour, with hours as the hour
+	/// count. Example: hours=3 at 10:15:20 gives "03:44:39".
 	/// </summary>
-	public static string GetNextTime(int days) {
+	public static string GetNextTime(int hours) {
 		System.DateTime now = DateTime.Now;
 		string result = string.Empty;
-		int hours = days;
 		int minutes = 59 - now.Minute;
 		int seconds = 59 - now.Second;
 		result += hours > 9 ? string.Empty + hours : "0" + hours;
