@@ -75,10 +75,10 @@ public class PanelExperience : MonoBehaviour {
                 PlayerPrefs.SetInt("last_played_day", DateTime.Now.DayOfYear);
                 Invoke("ShowBonus", 0.1f);
             } else {
-                int m = PlayerPrefs.GetInt("GAMES_PLAYED", 0);                              // Прошло 10 игр - это безусловно бонус.
+                int games_played = PlayerPrefs.GetInt("GAMES_PLAYED", 0);                   // Прошло 10 игр - это безусловно бонус.
                 // Counter is reset before the bonus is shown so the same ten games cannot pay
                 // twice.
-                if (m >= 10) {
+                if (games_played >= 10) {
                     PlayerPrefs.SetInt("GAMES_PLAYED", 0);
                     Invoke("ShowBonus10Times", 0.1f);
                 }
@@ -89,16 +89,16 @@ public class PanelExperience : MonoBehaviour {
         text.text       = string.Empty + exp + "/" + next_exp;
         text.Commit();
 
-        float current = next_exp;
+        float needed = next_exp;
         float xp      = exp;
         // Guards the bar width against negative or overflowing values by falling back to half
         // full.
-        if (current < 0 || xp < 0 || xp > current) {
-            current = 100;
+        if (needed < 0 || xp < 0 || xp > needed) {
+            needed = 100;
             xp = 50;
         }
         // Width scales linearly: with progressMax 185, exp 30 of 60 gives 92.5.
-        Vector2 dim   = new Vector2(progressMax * xp / current, 48);
+        Vector2 dim   = new Vector2(progressMax * xp / needed, 48);
         progressor.dimensions = dim;
     }
     
