@@ -187,12 +187,12 @@ public class MusicManager : MonoBehaviour {
 		System.Random rnd = new System.Random();
 		// Upper bound is exclusive, giving an index from 0 to Length-1; an empty clip array would
 		// make the Play call fail.
-		int nr = rnd.Next(0, instance.musicAudioClip.Length);
+		int track = rnd.Next(0, instance.musicAudioClip.Length);
 		
 		instance.musicTargetValue = 1.0f;
 		
 		if (musicEnabled) {
-			instance.musicAudioSource[nr].Play();
+			instance.musicAudioSource[track].Play();
 		}		
 	}
 }
