@@ -22,9 +22,9 @@ public class OpenMenu : MonoBehaviour
     {
         GameObject[] objects = GameObject.FindGameObjectsWithTag("Menu");
 
-        foreach(GameObject obj in objects)
+        foreach(GameObject menuObject in objects)
         {
-            NGUITools.SetActive(obj, false);
+            NGUITools.SetActive(menuObject, false);
         }
 
         NGUITools.SetActive(menu, true);
