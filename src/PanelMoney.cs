@@ -18,19 +18,19 @@ public class PanelMoney : MonoBehaviour
     /// </summary>
     public static string Format(int value) {
         // Форматируем деньги, чтобы 10000 было 10,000
-        string c = string.Empty + value;
-        string s = string.Empty;
-        int index = 0;
-        for (int i = c.Length - 1; i >= 0; i--) {
-            if (index == 3) {
-                s = "," + s;
-                index = 0;
+        string digits = string.Empty + value;
+        string result = string.Empty;
+        int groupDigits = 0;
+        for (int i = digits.Length - 1; i >= 0; i--) {
+            if (groupDigits == 3) {
+                result = "," + result;
+                groupDigits = 0;
             }
-            s = c.Substring(i, 1) + s;
-            index++;
+            result = digits.Substring(i, 1) + result;
+            groupDigits++;
         }
 
-        return s;
+        return result;
     }
 
     private void Awake() {
@@ -58,9 +58,9 @@ public class PanelMoney : MonoBehaviour
             }
 
             if (animated && animePrefab != null) {
-                GameObject a = (GameObject) Instantiate(animePrefab);
-                a.transform.parent = this.gameObject.transform;
-                a.transform.localPosition = new Vector3(0, 0, -10);
+                GameObject anime = (GameObject) Instantiate(animePrefab);
+                anime.transform.parent = this.gameObject.transform;
+                anime.transform.localPosition = new Vector3(0, 0, -10);
                 SoundManager.PlayFairyFinish();
             }
         }
@@ -134,9 +134,9 @@ public class PanelMoney : MonoBehaviour
     
     public void AnimeUpdate() {
         if (animePrefab != null) {
-            GameObject a = (GameObject) Instantiate(animePrefab);
-            a.transform.parent = this.gameObject.transform;
-            a.transform.localPosition = new Vector3(0, 0, -10);
+            GameObject anime = (GameObject) Instantiate(animePrefab);
+            anime.transform.parent = this.gameObject.transform;
+            anime.transform.localPosition = new Vector3(0, 0, -10);
             SoundManager.PlayFairyFinish();
         }
     }
