@@ -3,14 +3,14 @@ using UnityEngine;
 public class Pumpkin : MonoBehaviour
 {
     private tk2dSprite sprite;
-    private int num;
+    private int variant;
     private float duration;
 
     void Awake()
     {
         sprite = GetComponent<tk2dSprite>();
-        num = RND.Range(1, 3);
-        sprite.SetSprite(string.Empty + num + "_1");
+        variant = RND.Range(1, 3);
+        sprite.SetSprite(string.Empty + variant + "_1");
         duration = 0.05f;
         Invoke("Off", duration);
     }
@@ -20,13 +20,13 @@ public class Pumpkin : MonoBehaviour
     /// </summary>
     void Off()
     {
-        sprite.SetSprite(string.Empty + num + "_2");
+        sprite.SetSprite(string.Empty + variant + "_2");
         Invoke("On", duration);
     }
 
     void On()
     {
-        sprite.SetSprite(string.Empty + num + "_1");
+        sprite.SetSprite(string.Empty + variant + "_1");
         Invoke("Off", duration);
     }
 }
