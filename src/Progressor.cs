@@ -8,7 +8,7 @@ public class Progressor : MonoBehaviour {
     public tk2dSlicedSprite progressor2;
     public int              Max;
     private Vector2         dimens;
-    private float           x;
+    private float           targetWidth;
     private float           new_x;
     public bool             delayMode = true;
 
@@ -24,8 +24,8 @@ public class Progressor : MonoBehaviour {
     private void Update() {
         if (delayMode) {
             // Stops easing within one unit, since Lerp only approaches the target asymptotically.
-            if (Mathf.Abs(dimens.x - x) > 1) {
-                dimens.x    = Mathf.Lerp(dimens.x, x, Time.deltaTime * 2);
+            if (Mathf.Abs(dimens.x - targetWidth) > 1) {
+                dimens.x    = Mathf.Lerp(dimens.x, targetWidth, Time.deltaTime * 2);
                 if (progressor != null) {
                     progressor.dimensions = dimens;
                 } 
@@ -38,10 +38,10 @@ public class Progressor : MonoBehaviour {
 
     public void SetProgress(int count, int maxCount) {
         // Integer division truncates: 1 of 3 with Max 100 gives 33. A maxCount of zero throws.
-        x = (count * Max) / maxCount;
+        targetWidth = (count * Max) / maxCount;
 
         if (!delayMode) {
-            dimens.x = x;
+            dimens.x = targetWidth;
             if (progressor != null) {
                 progressor.dimensions = dimens;
             } 
@@ -52,10 +52,10 @@ public class Progressor : MonoBehaviour {
     }
 
     public void SetProgress(float count, float maxCount) {
-        x = (count * Max) / maxCount;
+        targetWidth = (count * Max) / maxCount;
 
         if (!delayMode) {
-            dimens.x = x;
+            dimens.x = targetWidth;
             if (progressor != null) {
                 progressor.dimensions = dimens;
             } 
