@@ -156,7 +156,7 @@ public class QuestSprite : MonoBehaviour {
         // Floating-point decrements can end slightly below zero; the bar is then left at its last
         // value.
         if (quest.time >= 0) {
-            progressor.SetProgress(quest.time, 60);
+            progressor.SetProgress(quest.time, Quest.TIME);
         }
     }
 
