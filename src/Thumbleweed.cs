@@ -11,7 +11,7 @@ public class Thumbleweed : MonoBehaviour
 	void Awake()
 	{
 		// Always negative, so the z angle keeps decreasing at about 100 to 200 degrees per second.
-		Speed = (float)(-RND.Range(100, 200));
+		Speed = -RND.Range(100, 200);
         rotatorAngle = new Vector3(0, 0, 0);
         trans = transform;
     }
