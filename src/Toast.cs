@@ -25,15 +25,15 @@ public class Toast : MonoBehaviour {
     }
 
     private void Show_(GameObject parent, string text, Vector3 position) {
-        GameObject t        = (GameObject) Instantiate(prefab);
+        GameObject notice   = (GameObject) Instantiate(prefab);
         // Parenting first converts the offset into world space relative to the caller; unparenting
         // then keeps that spot while the caller moves or is destroyed.
-        t.transform.parent                  = parent.transform;
-        t.transform.localPosition           = position;
+        notice.transform.parent             = parent.transform;
+        notice.transform.localPosition      = position;
 
-        t.transform.parent                  = null;
+        notice.transform.parent             = null;
         
-        ToastSprite ts      = t.GetComponent<ToastSprite>();
+        ToastSprite ts      = notice.GetComponent<ToastSprite>();
         
         ts.textSprite.text  = text;
         ts.textSprite.Commit();
