@@ -9,15 +9,15 @@ public class TopShelf : MonoBehaviour {
     public const float OPENED_Y = 931f;
     public const float CENTER = 1015f;
     bool  is_opened;
-    Vector3 currentPosition = new Vector3();
+    Vector3 targetPosition = new Vector3();
 
     Vector3 startPosition;
-    Vector3 downPosition;
+    Vector3 lastPosition;
     bool touched = false;
     int finger_id = -1;
     // Use this for initialization
     void Start () {
-        currentPosition = transform.localPosition;
+        targetPosition = transform.localPosition;
         Close();
     }
 	
@@ -70,16 +70,16 @@ public class TopShelf : MonoBehaviour {
         }
 
         // Eases toward the target each frame, so Open and Close animate rather than jump.
-        transform.localPosition = Vector3.Lerp(transform.localPosition, currentPosition, Time.deltaTime * 10);
+        transform.localPosition = Vector3.Lerp(transform.localPosition, targetPosition, Time.deltaTime * 10);
     }
 
     public void Close() {
-        currentPosition.y = CLOSED_Y;
+        targetPosition.y = CLOSED_Y;
         is_opened = false;
     }
 
     public void Open() {
-        currentPosition.y = OPENED_Y;
+        targetPosition.y = OPENED_Y;
         is_opened = true;
     }
 
@@ -89,14 +89,14 @@ public class TopShelf : MonoBehaviour {
 
     private void onTouchDown(Vector3 position) {
         startPosition = position;
-        downPosition = position;
+        lastPosition = position;
         touched = true;
     }
 
     private void onTouchMove(Vector3 position) {
         // Drag moves the target by the pointer delta, clamped between OPENED_Y and CLOSED_Y.
-        currentPosition.y = Mathf.Max(OPENED_Y, Mathf.Min((currentPosition.y + (position.y - downPosition.y)), CLOSED_Y));
-        downPosition = position;
+        targetPosition.y = Mathf.Max(OPENED_Y, Mathf.Min((targetPosition.y + (position.y - lastPosition.y)), CLOSED_Y));
+        lastPosition = position;
     }
 
     private void onTouchUp(Vector3 position) {
@@ -113,10 +113,10 @@ public class TopShelf : MonoBehaviour {
             }
         } else if (IsOpened()) {
             // A drag that took the shelf more than 5 units from where it rests switches it.
-            if (Mathf.Abs(currentPosition.y - OPENED_Y) > 5)
+            if (Mathf.Abs(targetPosition.y - OPENED_Y) > 5)
                 Close();
             else Open();
-        } else if (Mathf.Abs(currentPosition.y - CLOSED_Y) > 5) {
+        } else if (Mathf.Abs(targetPosition.y - CLOSED_Y) > 5) {
             Open();
         } else {
             Close();
