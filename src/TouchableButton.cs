@@ -11,16 +11,16 @@ public class TouchableButton : MonoBehaviour {
     {
         trans = transform;
         tk2dButton button = GetComponent<tk2dButton>();
-        button.ButtonDownEvent += HandleButtonButtonDownEvent;
-        button.ButtonUpEvent += HandleButtonButtonUpEvent;
+        button.ButtonDownEvent += HandleButtonDown;
+        button.ButtonUpEvent += HandleButtonUp;
     }
 
-    private void HandleButtonButtonUpEvent(tk2dButton source)
+    private void HandleButtonUp(tk2dButton source)
     {
         trans.localPosition = localPosition;
     }
 
-    private void HandleButtonButtonDownEvent(tk2dButton source)
+    private void HandleButtonDown(tk2dButton source)
     {
         // Position is captured on each press so the return point follows any movement between
         // presses.
