@@ -6,7 +6,7 @@ public class UnblockSprite : MonoBehaviour
     public UnblockPuzzle puzzle;
     public MiniGameUnblock scene;
     
-    private Transform transform;
+    private Transform trans;
 
     private Vector3 pos;
 	private UnblockShape shape;
@@ -61,41 +61,41 @@ public class UnblockSprite : MonoBehaviour
 		height = shape.mTypeLayout == UnblockShape.LAYOUT_HORIZONTAL ? UnblockShape.BLOCK_SIZE : shape.mLength * UnblockShape.BLOCK_SIZE;
 		rect.width = width;
 		rect.height = height;
-		transform.localScale = new Vector3(1, 1, 1);
+		trans.localScale = new Vector3(1, 1, 1);
 		refresh(true);
 	}
 	
 	private void Awake()
 	{
-		transform = gameObject.transform;
+		trans = gameObject.transform;
         sprite = GetComponent<tk2dSprite>();
 		rect = new Rect(0, 0, 1, 1);
 	}
 	
-	public void refresh(bool imm)
+	public void refresh(bool immediate)
 	{
         // Forced to true, so the tween branch below never runs and every refresh snaps into place.
-        imm = true;
+        immediate = true;
         
 		// Left edge of column mStartX, inset 10 from the scene's left border.
-		float xx =	-scene.size.x / 2f + 10 + shape.mStartX * UnblockShape.BLOCK_SIZE;
+		float left =	-scene.size.x / 2f + 10 + shape.mStartX * UnblockShape.BLOCK_SIZE;
 		// Top edge of row mStartY; rows go down from 18 below the scene's top, so Y is subtracted.
-		float yy =	-18 + scene.size.y / 2f - shape.mStartY * UnblockShape.BLOCK_SIZE;
+		float top =	-18 + scene.size.y / 2f - shape.mStartY * UnblockShape.BLOCK_SIZE;
 		// Pos is the centre, because the sprite and rect are centred on it.
-		pos.x = xx + width / 2;
-		pos.y = yy - height / 2;
+		pos.x = left + width / 2;
+		pos.y = top - height / 2;
 		pos.z = -1f;
         
 		// The hit rect follows the grid position, not the drag position, until the next refresh.
 		rect.center = new Vector2(pos.x, pos.y);
 
-		if (imm)
+		if (immediate)
 		{
-			transform.localPosition = pos;
+			trans.localPosition = pos;
 		}
 		else
 		{
-            float time = Mathf.Max(Mathf.Abs(xx + width / 2 - pos.x), Mathf.Abs(yy + height / 2 - pos.y)) / 1000f;
+            float time = Mathf.Max(Mathf.Abs(left + width / 2 - pos.x), Mathf.Abs(top + height / 2 - pos.y)) / 1000f;
             if (time <= 0.05f)
             {
                 time = 0.05f;
@@ -106,7 +106,7 @@ public class UnblockSprite : MonoBehaviour
                 tp = gameObject.AddComponent<TweenPosition>();
             }
             tp.Reset();
-            tp.from = transform.localPosition;
+            tp.from = trans.localPosition;
             tp.to = pos;
             tp.duration = time;
             tp.callWhenFinished = "OnAnimeFinish";
@@ -136,8 +136,8 @@ public class UnblockSprite : MonoBehaviour
 	/// </summary>
 	public void OnTouchDown(Vector2 position)
 	{
-		startX = transform.localPosition.x;
-		startY = transform.localPosition.y;
+		startX = trans.localPosition.x;
+		startY = trans.localPosition.y;
 		
 		touchedX = position.x;
 		touchedY = position.y;
@@ -276,11 +276,11 @@ public class UnblockSprite : MonoBehaviour
 			{
 				difX = maxDX;
 			}	
-			float div = Mathf.Abs(difX/UnblockShape.BLOCK_SIZE);
-			int steps = (int)div;
+			float cells = Mathf.Abs(difX/UnblockShape.BLOCK_SIZE);
+			int steps = (int)cells;
 			// Rounds to the nearest cell: a remainder over half a cell (66.495 of 132.99) adds one
 			// step, e.g. 200 gives 1 step plus 67.01, so 2 steps.
-			if ((div*UnblockShape.BLOCK_SIZE - steps*UnblockShape.BLOCK_SIZE) > 66.494995f)
+			if ((cells*UnblockShape.BLOCK_SIZE - steps*UnblockShape.BLOCK_SIZE) > 66.494995f)
 			{
 				steps++;
 			}
@@ -297,9 +297,9 @@ public class UnblockSprite : MonoBehaviour
 				difY = maxDY;
 			}
 			
-			float div = Mathf.Abs(difY/UnblockShape.BLOCK_SIZE);
-			int steps = (int)div;
-			if ((div*UnblockShape.BLOCK_SIZE - steps*UnblockShape.BLOCK_SIZE) > 66.494995f)
+			float cells = Mathf.Abs(difY/UnblockShape.BLOCK_SIZE);
+			int steps = (int)cells;
+			if ((cells*UnblockShape.BLOCK_SIZE - steps*UnblockShape.BLOCK_SIZE) > 66.494995f)
 			{
 				steps++;
 			}
@@ -328,10 +328,10 @@ public class UnblockSprite : MonoBehaviour
         }
         
         tp.Reset();
-        pos = transform.localPosition;
+        pos = trans.localPosition;
         // Slides the goal block 1300 units to the right, off the board.
         pos.x += 1300;
-        tp.from = transform.localPosition;
+        tp.from = trans.localPosition;
         tp.to = pos;
         tp.duration = 0.5f;
         tp.eventReceiver = null;
@@ -347,7 +347,7 @@ public class UnblockSprite : MonoBehaviour
 		{
 			pos.x = x;
 			pos.y = y;
-			transform.localPosition = pos;
+			trans.localPosition = pos;
 		}
 	}
 }
