@@ -35,7 +35,7 @@ public class UnblockSprite : MonoBehaviour
 		}
 		else if (shape.mTypeLayout == UnblockShape.LAYOUT_HORIZONTAL)
 		{
-			if (shape.mLength == 2)
+			if (shape.mLength == UnblockShape.LENGTH_2)
 			{
 				sprite.SetSprite("unblockit_small_land");
 			}
@@ -46,7 +46,7 @@ public class UnblockSprite : MonoBehaviour
 		}
 		else
 		{
-			if (shape.mLength == 2)
+			if (shape.mLength == UnblockShape.LENGTH_2)
 			{
 				sprite.SetSprite("unblockit_small_port");
 			}
