@@ -62,10 +62,10 @@ public class WidgetCollection: MonoBehaviour
                                                     /// Размер и масштаб
             Bounds trimmed = images[i].GetUntrimmedBounds();
             // Fits each image within 200 units without enlarging.
-            float c = Mathf.Min(
+            float scale = Mathf.Min(
                 Mathf.Min(200 / trimmed.size.x, 200 / trimmed.size.y),
                 1);
-            images[i].scale         = new Vector3(c, c, c);
+            images[i].scale         = new Vector3(scale, scale, scale);
             
             // A solved level shows every item regardless of its found flag.
             if (solved) {
