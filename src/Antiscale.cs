@@ -17,11 +17,11 @@ public class Antiscale : MonoBehaviour
 			tk2dSprite spr 			= GetComponent<tk2dSprite>();
 			// Only x is stretched, by long/short*600/1024. A 1280x800 screen gives
 			// 1280*600/(800*1024) = 0.9375; a 1024x600 screen gives 1.
-			stretchedScale 					= new Vector3((max * 600f) / (min * 1024f) * spr.scale.x, spr.scale.y, spr.scale.z);
+			stretchedScale 			= new Vector3((max * 600f) / (min * 1024f) * spr.scale.x, spr.scale.y, spr.scale.z);
 			spr.scale 				= stretchedScale;	
 		} else
 		{
-			stretchedScale 					= new Vector3((max * 600f) / (min * 1024f) * v.x, v.y, v.z);
+			stretchedScale 			= new Vector3((max * 600f) / (min * 1024f) * v.x, v.y, v.z);
 			transform.localScale	= stretchedScale;
 		}
 	}

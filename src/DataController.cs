@@ -24,17 +24,17 @@ public class DataController : MonoBehaviour
 		{
 			comp 				= new Dictionary<string, Indexer>();
 			System.IO.StringReader reader = new System.IO.StringReader(assetCompare.text);
-        	string line 			= reader.ReadLine();		
+        	string line 		= reader.ReadLine();		
 
 			while (line != null)
 			{
 				// Every line, blank ones included, needs four space-separated fields. Fewer fields
 				// or a non-number throws, and a repeated name throws from Dictionary.Add.
-				string[] fields		= line.Split(' ');
+				string[] fields	= line.Split(' ');
 				if (fields != null)
 					comp.Add(fields[0], new Indexer(Convert.ToInt16(fields[1]), Convert.ToInt16(fields[2]), Convert.ToInt16(fields[3])));
 				
-				line				= reader.ReadLine();
+				line			= reader.ReadLine();
 			}
 		}
 	}
@@ -72,7 +72,7 @@ public class DataController : MonoBehaviour
 	{
 		if (assetCompare != null)
 		{
-			Indexer indexer 					= null;			
+			Indexer indexer 			= null;			
 			if (!comp.TryGetValue(name, out indexer))
 				return;
 
