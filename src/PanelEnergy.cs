@@ -117,7 +117,7 @@ public class PanelEnergy : MonoBehaviour
                 time = CYCLE;
 
                 text.color = colorBonus;
-                text.text = Texts.Get(Texts.INFITITE);
+                text.text = Texts.Get(Texts.INFINITE);
                 text.Commit();
 
                 int minutes = CYCLE / 60;
@@ -256,7 +256,7 @@ public class PanelEnergy : MonoBehaviour
             CancelInvoke("Refresh");
 
             text.color = colorBonus;
-            text.text = Texts.Get(Texts.INFITITE);
+            text.text = Texts.Get(Texts.INFINITE);
             text.Commit();
 
             int minutes = CYCLE / 60;

@@ -52,7 +52,7 @@ public class PanelEnergyShow : MonoBehaviour
     {
         if (infinite_mode)
         {
-            text.text = Texts.Get(Texts.INFITITE);
+            text.text = Texts.Get(Texts.INFINITE);
             text.Commit();
         }
         else

@@ -14,7 +14,7 @@ public class Texts
 	/// </summary>
 	public static string CURRENT = " ";
 	
-	public static string INFITITE  = "Infinite" 	 + SEPARATOR + "Эликсир";
+	public static string INFINITE  = "Infinite" 	 + SEPARATOR + "Эликсир";
 	public static string REQUIRED  = "Required Assets" + SEPARATOR + "Затраты";
 	public static string WANTED    = "Collectible Item" + SEPARATOR + "Найти";
 	public static string REWARDS   = "Rewards" 		 + SEPARATOR + "Вознаграждение";
