@@ -2,9 +2,9 @@ public class Constants
 {
 	public const bool USE_TEXTURE_HOLDER = false;
 
-	public const string FLURY_ANDROID_KEY = "FLURRY_ANDROID_KEY_PLACEHOLDER";
+	public const string FLURRY_ANDROID_KEY = "FLURRY_ANDROID_KEY_PLACEHOLDER";
 
-	public const string FLURY_IPHONE_KEY = "FLURRY_IPHONE_KEY_PLACEHOLDER";
+	public const string FLURRY_IPHONE_KEY = "FLURRY_IPHONE_KEY_PLACEHOLDER";
 
 	/// <summary>
 	/// The double value comes from the float 1.3.
