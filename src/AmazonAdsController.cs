@@ -40,7 +40,7 @@ public class AmazonAdsController : MonoBehaviour
     /// <summary>
     /// The static wrappers do nothing until an instance has run Awake.
     /// </summary>
-    public static void ShowBanner11()
+    public static void ShowBanner()
     {
         if (instance != null)
         {
@@ -48,7 +48,7 @@ public class AmazonAdsController : MonoBehaviour
         }
     }
 
-    public static void HideBanner11()
+    public static void HideBanner()
     {
         if (instance != null)
         {

@@ -96,9 +96,9 @@ public class RunningTests : Play
 		AmazonAds.current.InterstitialLoaded = false;
 		Load("SceneMenu");
 		Assert.Contains("AmazonAds: Init", log);
-		AmazonAdsController.ShowBanner11();
+		AmazonAdsController.ShowBanner();
 		Assert.Equal("AmazonAds: banner shown", log[log.Count - 1]);
-		AmazonAdsController.HideBanner11();
+		AmazonAdsController.HideBanner();
 		Assert.Equal("AmazonAds: banner hidden", log[log.Count - 1]);
 
 		// Kept across loads; the interstitial loaded event comes back to it.
