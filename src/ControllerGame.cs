@@ -287,10 +287,7 @@ public class ControllerGame : MonoBehaviour
 		float depth = -10f;
 		while (line != null)
 		{
-			string[] parts = line.Split(new char[]
-			{
-				' '
-			});
+			string[] parts = line.Split(' ');
 			if (parts != null)
 			{
 				float posX = Mathf.Max((float)Convert.ToDouble(parts[1]), 0f);
@@ -303,16 +300,7 @@ public class ControllerGame : MonoBehaviour
 				// a number, because it is parsed into the data index below.
 				bool isHidden = !parts[0].Contains("_");
 				GameObject item = (GameObject)UnityEngine.Object.Instantiate(isHidden ? this.hiddenObjectPrefab : this.staticObjectPrefab);
-				item.name = string.Concat(new object[]
-				{
-					parts[0],
-					" (",
-					posX,
-					";",
-					posY,
-					") ",
-					isHidden ? "h" : "s"
-				});
+				item.name = parts[0] + " (" + posX + ";" + posY + ") " + (isHidden ? "h" : "s");
 				item.transform.parent = this.parent;
 				string layer = string.Empty + this.level.index;
 				if (parts.Length > 3 && parts[3] != null && parts[3].Length > 0)
@@ -322,28 +310,12 @@ public class ControllerGame : MonoBehaviour
 				tk2dSprite itemSprite = item.GetComponent<tk2dSprite>();
 				if (Constants.GL_VERSION > 1 && this.level.mode == 5 && this.shaderDiffuse != null)
 				{
-					Utils.LoadWithNormals(itemSprite, string.Concat(new object[]
-					{
-						"Level_",
-						this.level.levelNo,
-						"/Layer_",
-						layer,
-						"/",
-						parts[0]
-					}));
+					Utils.LoadWithNormals(itemSprite, "Level_" + this.level.levelNo + "/Layer_" + layer + "/" + parts[0]);
 					Utils.SetShader(itemSprite, this.shaderDiffuse, this.diffuseColor);
 				}
 				else
 				{
-					Utils.Load(itemSprite, string.Concat(new object[]
-					{
-						"Level_",
-						this.level.levelNo,
-						"/Layer_",
-						layer,
-						"/",
-						parts[0]
-					}));
+					Utils.Load(itemSprite, "Level_" + this.level.levelNo + "/Layer_" + layer + "/" + parts[0]);
 				}
 				itemSprite.scale = new Vector3(this.CAMERA_WIDTH / this.PSD_WIDTH, this.CAMERA_HEIGHT / this.PSD_HEIGHT, 1f);
 				if (this.level.side == 2)
@@ -383,10 +355,7 @@ public class ControllerGame : MonoBehaviour
 		line = stringReader.ReadLine();
 		while (line != null)
 		{
-			string[] textParts = line.Split(new char[]
-			{
-				' '
-			});
+			string[] textParts = line.Split(' ');
 			if (textParts != null && textParts.Length > 0 && line.Length > 0)
 			{
 				int textIndex = Convert.ToInt16(textParts[0]);
@@ -446,13 +415,7 @@ public class ControllerGame : MonoBehaviour
 			if (this.level.mode == 1 || this.level.mode == 2 || this.level.mode == 5)
 			{
 				tk2dSprite slotSprite = slot.GetComponent<tk2dSprite>();
-				Utils.Load(slotSprite, string.Concat(new object[]
-				{
-					"Level_",
-					this.level.levelNo,
-					"/Original/",
-					data.name
-				}));
+				Utils.Load(slotSprite, "Level_" + this.level.levelNo + "/Original/" + data.name);
 				Bounds slotBounds = slotSprite.GetUntrimmedBounds();
 				// The thumbnail is fitted into a 120 box and never enlarged. A 240x60 sprite gets
 				// a scale of 0.5, while a 60x60 sprite stays at 1.
@@ -616,13 +579,7 @@ public class ControllerGame : MonoBehaviour
 			minutes = 0;
 			seconds = 0;
 		}
-		this.textTimer.text = string.Concat(new object[]
-		{
-			string.Empty,
-			minutes,
-			":",
-			(seconds > 9) ? (string.Empty + seconds) : ("0" + seconds)
-		});
+		this.textTimer.text = string.Empty + minutes + ":" + ((seconds > 9) ? (string.Empty + seconds) : ("0" + seconds));
 		this.textTimer.Commit();
 		// Misses are counted within windows of about 5 seconds. Stray taps spread further apart
 		// never add up to a penalty.
@@ -695,13 +652,7 @@ public class ControllerGame : MonoBehaviour
 					if (this.level.mode == 1 || this.level.mode == 2 || this.level.mode == 5)
 					{
 						tk2dSprite slotSprite = slot.GetComponent<tk2dSprite>();
-						Utils.Load(slotSprite, string.Concat(new object[]
-						{
-							"Level_",
-							this.level.levelNo,
-							"/Original/",
-							data.name
-						}));
+						Utils.Load(slotSprite, "Level_" + this.level.levelNo + "/Original/" + data.name);
 						Bounds untrimmedBounds = slotSprite.GetUntrimmedBounds();
 						float scale = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
 						slotSprite.scale = new Vector3(scale, scale, 1f);
@@ -844,13 +795,7 @@ public class ControllerGame : MonoBehaviour
 						if (this.level.mode == 1 || this.level.mode == 2 || this.level.mode == 5)
 						{
 							tk2dSprite slotSprite = slot.GetComponent<tk2dSprite>();
-							Utils.Load(slotSprite, string.Concat(new object[]
-							{
-								"Level_",
-								this.level.levelNo,
-								"/Original/",
-								data.name
-							}));
+							Utils.Load(slotSprite, "Level_" + this.level.levelNo + "/Original/" + data.name);
 							Bounds untrimmedBounds = slotSprite.GetUntrimmedBounds();
 							float scale = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
 							slotSprite.scale = new Vector3(scale, scale, 1f);
@@ -1088,13 +1033,7 @@ public class ControllerGame : MonoBehaviour
 					if (this.level.mode == 1 || this.level.mode == 2 || this.level.mode == 5)
 					{
 						tk2dSprite slotSprite = slot.GetComponent<tk2dSprite>();
-						Utils.Load(slotSprite, string.Concat(new object[]
-						{
-							"Level_",
-							this.level.levelNo,
-							"/Original/",
-							nextData.name
-						}));
+						Utils.Load(slotSprite, "Level_" + this.level.levelNo + "/Original/" + nextData.name);
 						Bounds untrimmedBounds = slotSprite.GetUntrimmedBounds();
 						float scale = Mathf.Min(Mathf.Min(120f / untrimmedBounds.size.x, 120f / untrimmedBounds.size.y), 1f);
 						slotSprite.scale = new Vector3(scale, scale, 1f);
