@@ -78,7 +78,7 @@ public class MiniGameCosmic : MonoBehaviour
 		boxObject.transform.parent = parent;
 		// Centres the grid on the parent. With dx = 10 and width 70, column 1 sits at x = -30 and
 		// column 7 at x = 30.
-		boxObject.transform.localPosition = new Vector3((0f - this.width) / 2f + column * this.dx - this.dx / 2f, this.height / 2f + this.dy / 2f - row * this.dy, -1f);
+		boxObject.transform.localPosition = new Vector3(-this.width / 2f + column * this.dx - this.dx / 2f, this.height / 2f + this.dy / 2f - row * this.dy, -1f);
 		CosmicBox box = boxObject.GetComponent<CosmicBox>();
 		box.Init(this, row, column);
 		boxes[row, column] = box;
