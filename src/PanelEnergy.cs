@@ -121,8 +121,8 @@ public class PanelEnergy : MonoBehaviour
                 text.Commit();
 
                 int minutes = CYCLE / 60;
-                int secondes = CYCLE - (minutes * 60);
-                string str = "" + minutes + ":" + (secondes > 9 ? "" + secondes : "0" + secondes);
+                int seconds = CYCLE - (minutes * 60);
+                string str = "" + minutes + ":" + (seconds > 9 ? "" + seconds : "0" + seconds);
                 textTimer.text = str;
                 textTimer.Commit();
             }
@@ -137,7 +137,7 @@ public class PanelEnergy : MonoBehaviour
                 int second_now = DateTime.Now.Second;
 
                 int minutes = 0;
-                int secondes = 0;
+                int seconds = 0;
 
                 int start_second = second + minute * 60 + hour * 3600;
                 int end_second = second_now + minute_now * 60 + hour_now * 3600;
@@ -147,8 +147,8 @@ public class PanelEnergy : MonoBehaviour
                 int delta_second = (end_second + (CYCLE - time)) - start_second;
 
 
-                int TOTAL_BONUS = PlayerPrefs.GetInt("TOTAL_BONUS", 0);
-                PlayerPrefs.SetInt("TOTAL_BONUS", TOTAL_BONUS + (delta_second / 60));
+                int total_bonus = PlayerPrefs.GetInt("TOTAL_BONUS", 0);
+                PlayerPrefs.SetInt("TOTAL_BONUS", total_bonus + (delta_second / 60));
 
                 int old_day = PlayerPrefs.GetInt("energy_day", DateTime.Now.DayOfYear);
                 PlayerPrefs.SetInt("energy_day", DateTime.Now.DayOfYear);
@@ -190,8 +190,8 @@ public class PanelEnergy : MonoBehaviour
                 {
                     time = CYCLE;
                     minutes = time / 60;
-                    secondes = time - (minutes * 60);
-                    string str = "" + minutes + ":" + (secondes > 9 ? "" + secondes : "0" + secondes);
+                    seconds = time - (minutes * 60);
+                    string str = "" + minutes + ":" + (seconds > 9 ? "" + seconds : "0" + seconds);
                     textTimer.text = str;
                     textTimer.Commit();
                 }
@@ -242,8 +242,8 @@ public class PanelEnergy : MonoBehaviour
             }
 
             int minutes = time / 60;
-            int secondes = time - (minutes * 60);
-            string str = "" + minutes + ":" + (secondes > 9 ? "" + secondes : "0" + secondes);
+            int seconds = time - (minutes * 60);
+            string str = "" + minutes + ":" + (seconds > 9 ? "" + seconds : "0" + seconds);
             textTimer.text = str;
             textTimer.Commit();
         }
@@ -260,8 +260,8 @@ public class PanelEnergy : MonoBehaviour
             text.Commit();
 
             int minutes = CYCLE / 60;
-            int secondes = CYCLE - (minutes * 60);
-            string str = "" + minutes + ":" + (secondes > 9 ? "" + secondes : "0" + secondes);
+            int seconds = CYCLE - (minutes * 60);
+            string str = "" + minutes + ":" + (seconds > 9 ? "" + seconds : "0" + seconds);
             textTimer.text = str;
             textTimer.Commit();
         }
