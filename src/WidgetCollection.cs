@@ -52,7 +52,7 @@ public class WidgetCollection: MonoBehaviour
         // Set here for the solved case and set again after the loop once the found count is known.
         button.color                = solved ? colorSolved : colorUnsolved;
 
-        int findedCount             = 0;
+        int foundCount              = 0;
         for (int i = 0; i < images.Length; i ++) {
             int subject             = GeneratorSubject.GetSubject(levelNo, i);
 
@@ -71,15 +71,15 @@ public class WidgetCollection: MonoBehaviour
             if (solved) {
                 images[i].color     = colorEnabled;
             } else {
-                bool finded = PlayerPrefs.GetInt("subject_finded_" + levelNo + "_" + subject, 0) == 1;
-                if (finded) {
+                bool found = PlayerPrefs.GetInt("subject_finded_" + levelNo + "_" + subject, 0) == 1;
+                if (found) {
                     images[i].color = colorEnabled;
                 } else {
                     images[i].color = colorDisabled;
                 }
                 
-                if (finded) {
-                    findedCount ++;
+                if (found) {
+                    foundCount ++;
                 }
             }
         }
@@ -88,7 +88,7 @@ public class WidgetCollection: MonoBehaviour
         if (solved) {
             button.color            = colorSolved;
         } else {
-            if (findedCount == 0) {
+            if (foundCount == 0) {
                 button.color        = colorUnsolved;
             } else {
                 button.color        = colorProcess;
